@@ -475,6 +475,8 @@ namespace DormeNix
             style.SelectionBackColor = Color.LightSteelBlue;
             style.SelectionForeColor = Color.Black;
             style.WrapMode = DataGridViewTriState.False;
+            // .NET fills a style without a Font from the grid; Mono paints it with no font and throws.
+            style.Font = Font;
 
             DataGridViewCellStyle style2 = new DataGridViewCellStyle();
             style2.Alignment = DataGridViewContentAlignment.MiddleLeft;

@@ -16,7 +16,6 @@ using System.Data.SQLite;
 using System.IO.Compression;
 using System.Net.NetworkInformation;
 using HtmlAgilityPack;
-using QWhale.Common;
 
 
 

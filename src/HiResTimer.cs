@@ -1,0 +1,6 @@
+namespace DormeNix
+{
+    public class HiResTimer
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace DormeNix
+{
+    public class MyTreeView : TreeView
+    {
+    }
+}
