@@ -614,11 +614,11 @@ namespace DormeNix
         {
             // Enter in the filter box triggers Search, and Enter in the login fields triggers
             // Login.
-            Form.ActiveForm.AcceptButton = buttonSearch;
+            AcceptButton = buttonSearch;
         }
         private void textBoxPassword_Enter(object sender, EventArgs e)
         {
-            Form.ActiveForm.AcceptButton = buttonLogin;
+            AcceptButton = buttonLogin;
             // Optional: Select the text in textbox
             if (!string.IsNullOrEmpty(textBoxPassword.Text))
             {
@@ -628,7 +628,7 @@ namespace DormeNix
         }
         private void textBoxUsername_Enter(object sender, EventArgs e)
         {
-            Form.ActiveForm.AcceptButton = buttonLogin;
+            AcceptButton = buttonLogin;
             // Optional: Select the text in textbox
             if (!string.IsNullOrEmpty(textBoxUsername.Text))
             {

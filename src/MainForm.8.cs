@@ -802,9 +802,8 @@ namespace DormeNix
                 textBoxSearchRelevance.ForeColor = SystemColors.WindowText;
             }
 
-            // Enter in the search box starts a search. Form.ActiveForm may be null when focus
-            // comes from outside the application.
-            Form.ActiveForm.AcceptButton = buttonSearchRelevance; /* Search button on Relevance search tab */
+            // Enter in the search box starts a search.
+            AcceptButton = buttonSearchRelevance; /* Search button on Relevance search tab */
         }
 
         private void textBoxSearchRelevance_Leave(object sender, EventArgs e)

@@ -21,10 +21,12 @@ namespace DormeNix.Tests
     {
         public MainForm Form;
         public readonly List<string> Messages = new List<string>();
+        /// <summary>The button a message box is answered with; by default it is closed.</summary>
+        public DialogResult Answer = DialogResult.None;
 
-        public static void Run(Action<FormRunner> test, Action before = null)
+        public static void Run(Action<FormRunner> test, Action before = null, bool keepSettings = false)
         {
-            Registry.CurrentUser.DeleteSubKeyTree(@"Software\ElteVia", false);
+            if (!keepSettings) Registry.CurrentUser.DeleteSubKeyTree(@"Software\ElteVia", false);
             before?.Invoke();
             Environment.CurrentDirectory = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "dormenix-" + Guid.NewGuid().ToString("N"))).FullName;
             FormRunner runner = new FormRunner();
@@ -47,7 +49,7 @@ namespace DormeNix.Tests
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
             if (!thread.Join(TimeSpan.FromMinutes(2))) throw new TimeoutException("The form did not close");
-            if (error != null) throw new Exception(error.Message, error);
+            if (error != null) System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(error).Throw();
         }
 
         private void CloseMessageBoxes()
@@ -56,7 +58,8 @@ namespace DormeNix.Tests
             {
                 FieldInfo text = box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                 Messages.Add(text == null ? box.Text : (string)text.GetValue(box));
-                box.Close();
+                if (Answer == DialogResult.None) box.Close();
+                else box.DialogResult = Answer;
             }
         }
 
@@ -68,6 +71,33 @@ namespace DormeNix.Tests
         public string Status
         {
             get { return Get<ToolStripStatusLabel>("toolStripStatusLabelMessage").Text; }
+        }
+
+        public static string Setting(string name)
+        {
+            return (string)Registry.CurrentUser.CreateSubKey(@"Software\ElteVia\QueryTester").GetValue(name);
+        }
+
+        public static void SaveSetting(string name, string value)
+        {
+            Registry.CurrentUser.CreateSubKey(@"Software\ElteVia\QueryTester").SetValue(name, value);
+        }
+
+        /// <summary>
+        /// Fills the login fields and presses Enter in the password box.
+        /// </summary>
+        public void Login(string server, string user, string password)
+        {
+            Get<ComboBox>("comboBoxServer").Text = server;
+            Get<TextBox>("textBoxUsername").Text = user;
+            Get<TextBox>("textBoxPassword").Text = password;
+            Form.ActiveControl = Get<TextBox>("textBoxPassword");
+            PressKey(Keys.Enter);
+        }
+
+        public void PressKey(Keys keys)
+        {
+            typeof(Form).GetMethod("ProcessDialogKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Form, new object[] { keys });
         }
     }
 }
