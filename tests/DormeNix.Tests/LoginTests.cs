@@ -61,6 +61,7 @@ namespace DormeNix.Tests
                 Assert.Equal("Login successful", r.Status);
                 Assert.Equal("2", FormRunner.Setting("CurrentCred"));
 
+                r.Get<TabControl>("tabControlMain").SelectTab("tabPageConfigurations");
                 r.Answer = DialogResult.Yes;
                 r.Get<Button>("buttonDeleteCred").PerformClick();
                 Assert.Null(FormRunner.Setting("Server1"));
