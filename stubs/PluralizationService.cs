@@ -1,5 +1,6 @@
 // Stand-in for System.Data.Entity.Design.PluralizationServices, which Mono lacks: hands the
 // English rules on to Pluralize.NET.
+using System.Collections.Generic;
 using System.Globalization;
 using Pluralize.NET;
 
@@ -24,20 +25,26 @@ namespace System.Data.Entity.Design.PluralizationServices
     internal class EnglishPluralizationService : PluralizationService, ICustomPluralizationMapping
     {
         private readonly Pluralizer pluralizer = new Pluralizer();
+        private readonly Dictionary<string, string> plurals = new Dictionary<string, string>();
 
         public override string Pluralize(string word)
         {
-            return pluralizer.Pluralize(word);
+            string plural;
+            return plurals.TryGetValue(word, out plural) ? plural : pluralizer.Pluralize(word);
         }
 
         public override bool IsPlural(string word)
         {
-            return pluralizer.IsPlural(word);
+            if (plurals.ContainsValue(word)) return true;
+            return !plurals.ContainsKey(word) && pluralizer.IsPlural(word);
         }
 
+        /// <summary>
+        /// A mapping of this service only, as each service keeps its own.
+        /// </summary>
         public void AddWord(string singular, string plural)
         {
-            pluralizer.AddIrregularRule(singular, plural);
+            plurals.Add(singular, plural);
         }
     }
 }

@@ -17,6 +17,14 @@ namespace ElteViaServer
     public class Server
     {
         private readonly JObject data;
+        private readonly List<ClientQuery> queries = new List<ClientQuery>();
+
+        private class ClientQuery
+        {
+            public string Text;
+            public List<JToken> Targets;
+            public DateTime Sent;
+        }
 
         private Server(JObject data)
         {
@@ -91,6 +99,11 @@ namespace ElteViaServer
         {
             if (request.Url.AbsolutePath == "/api/query")
                 return JsonConvert.SerializeObject(new { result = Evaluate(request.QueryString["relevance"] ?? "") });
+            if (request.Url.AbsolutePath == "/api/clientquery" && request.HttpMethod == "POST")
+                return SendClientQuery(new StreamReader(request.InputStream).ReadToEnd());
+            Match m = Regex.Match(request.Url.AbsolutePath, @"^/api/clientqueryresults/(\d+)$");
+            if (m.Success)
+                return ClientQueryResults(int.Parse(m.Groups[1].Value), int.Parse(request.QueryString["start"] ?? "0"), int.Parse(request.QueryString["count"] ?? "999999"));
             throw new ArgumentException("Unknown request " + request.Url.AbsolutePath);
         }
 
@@ -251,6 +264,75 @@ namespace ElteViaServer
             }
             parts.Add(text);
             return parts;
+        }
+
+        #endregion
+
+        #region Client queries
+
+        /// <summary>
+        /// Takes the BESAPI ClientQuery XML: QueryText and a Target of ComputerID elements or of
+        /// ComputerGroup Name and SiteName; answers with the new query's ID.
+        /// </summary>
+        private string SendClientQuery(string xml)
+        {
+            System.Xml.XmlDocument document = new System.Xml.XmlDocument();
+            document.LoadXml(xml);
+            List<string> ids = document.SelectNodes("/BESAPI/ClientQuery/Target/ComputerID").Cast<System.Xml.XmlNode>().Select(n => n.InnerText.Trim()).ToList();
+            foreach (System.Xml.XmlNode group in document.SelectNodes("/BESAPI/ClientQuery/Target/ComputerGroup"))
+            {
+                JToken found = data["groups"].FirstOrDefault(g => (string)g["name"] == group.SelectSingleNode("Name").InnerText && (string)g["site"] == group.SelectSingleNode("SiteName").InnerText);
+                if (found == null) throw new ArgumentException("Computer group not found: " + group.SelectSingleNode("Name").InnerText);
+                ids.AddRange(found["members"].Select(id => (string)id));
+            }
+            ClientQuery query = new ClientQuery
+            {
+                Text = document.SelectSingleNode("/BESAPI/ClientQuery/QueryText").InnerText,
+                Targets = data["computers"].Where(c => ids.Contains((string)c["id"])).ToList(),
+                Sent = DateTime.Now,
+            };
+            int queryId;
+            lock (queries)
+            {
+                queries.Add(query);
+                queryId = queries.Count;
+            }
+            return "<?xml version=\"1.0\" encoding=\"UTF-8\"?>\r\n<BESAPI><ClientQuery><ID>" + queryId + "</ID></ClientQuery></BESAPI>";
+        }
+
+        /// <summary>
+        /// The rows from start on of what the targets have answered so far. A target answers once
+        /// its responseSeconds have passed: one row per value it holds for the property defined by
+        /// the query text, or a failure row when no property has that definition. A target that
+        /// does not answer client queries never reports.
+        /// </summary>
+        private string ClientQueryResults(int queryId, int start, int count)
+        {
+            ClientQuery query;
+            lock (queries)
+            {
+                if (queryId < 1 || queryId > queries.Count) throw new ArgumentException("Client query " + queryId + " not found");
+                query = queries[queryId - 1];
+            }
+            JToken property = data["properties"].FirstOrDefault(p => (string)p["definition"] == query.Text);
+            List<JToken> reported = query.Targets
+                .Where(c => (bool)c["answers"] && (DateTime.Now - query.Sent).TotalSeconds >= (double)c["responseSeconds"])
+                .OrderBy(c => (double)c["responseSeconds"]).ThenBy(c => (int)c["id"]).ToList();
+            var rows = reported.SelectMany(c =>
+            {
+                string[] answers = property == null ? new[] { "The expression could not be evaluated" }
+                    : c["values"]?[(string)property["name"]]?.Select(v => (string)v).ToArray() ?? new string[0];
+                return answers.Select(answer => new
+                {
+                    computerID = (int)c["id"],
+                    computerName = (string)c["name"],
+                    subQueryID = 1,
+                    isFailure = property == null ? 1 : 0,
+                    result = answer,
+                    ResponseTime = (int)((double)c["responseSeconds"] * 1000),
+                });
+            }).ToList();
+            return JsonConvert.SerializeObject(new { totalResults = rows.Count, reportingAgents = reported.Count, results = rows.Skip(start).Take(count) });
         }
 
         #endregion

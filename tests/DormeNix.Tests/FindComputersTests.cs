@@ -20,14 +20,6 @@ namespace DormeNix.Tests
             return grid.Rows.Cast<DataGridViewRow>().Select(row => row.Cells[1].Value.ToString()).ToArray();
         }
 
-        private static void Search(FormRunner r, string property, string operation, string text)
-        {
-            r.Get<ComboBox>("comboBoxProperty").Text = property;
-            r.Get<ComboBox>("comboBoxOperation").Text = operation;
-            r.Get<TextBox>("textBoxFilter").Text = text;
-            r.Get<Button>("buttonSearch").PerformClick();
-        }
-
         [Fact]
         public void CategoriesLoadTheirListsAndGroupsFillTheGrid()
         {
@@ -60,13 +52,13 @@ namespace DormeNix.Tests
                 DataGridView grid = r.Get<DataGridView>("dataGridViewComputer");
                 TextBox selected = r.Get<TextBox>("textBoxSelectedAgent");
 
-                Search(r, "Last Report Time (Global)", "contains", "-");
+                r.Search("Last Report Time (Global)", "contains", "-");
                 Assert.Equal(new[] { "Desk-12", "WEB-01", "WEB-02" }, Names(grid));
                 Assert.Equal("3 computers found", r.Status);
                 Assert.Equal(ColorTranslator.FromHtml("#DFF2BF"), grid.Rows[0].DefaultCellStyle.BackColor);
 
                 r.Get<CheckBox>("checkBoxOnline").Checked = false;
-                Search(r, "Last Report Time (Global)", "contains", "-");
+                r.Search("Last Report Time (Global)", "contains", "-");
                 Assert.Equal(6, grid.Rows.Count);
                 DataGridViewRow laptop = grid.Rows.Cast<DataGridViewRow>().Single(row => (string)row.Cells[1].Value == "LAPTOP-07");
                 Assert.Equal(ColorTranslator.FromHtml("#FFBABA"), laptop.DefaultCellStyle.BackColor);
@@ -75,10 +67,10 @@ namespace DormeNix.Tests
                 Assert.Equal(Color.Empty, db.DefaultCellStyle.BackColor);
 
                 PickCategory(r, 1);
-                Search(r, "Installed Browsers (Custom)", "contains", "EDGE");
+                r.Search("Installed Browsers (Custom)", "contains", "EDGE");
                 Assert.Equal(new[] { "Desk-12", "WEB-01", "WEB-02" }, Names(grid));
                 Assert.Equal("192.0.2.12<br>198.51.100.12", grid.Rows[2].Cells[4].Value);
-                Search(r, "Department (Custom)", "does not contain", "web");
+                r.Search("Department (Custom)", "does not contain", "web");
                 Assert.Equal(new[] { "DB-01", "Desk-12", "LAPTOP-07", "MAC-03" }, Names(grid));
 
                 r.Get<Button>("buttonSelectAll").PerformClick();
@@ -89,7 +81,7 @@ namespace DormeNix.Tests
                 Assert.Equal("0", selected.Text);
 
                 grid.Sort(grid.Columns[1], System.ComponentModel.ListSortDirection.Descending);
-                Search(r, "Department (Custom)", "=", "finance");
+                r.Search("Department (Custom)", "=", "finance");
                 Assert.Equal(new[] { "Desk-12", "DB-01" }, Names(grid));
                 Assert.Equal(SortOrder.Descending, grid.SortOrder);
             });

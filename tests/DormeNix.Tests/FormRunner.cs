@@ -24,31 +24,55 @@ namespace DormeNix.Tests
         /// <summary>The button a message box is answered with; by default it is closed.</summary>
         public DialogResult Answer = DialogResult.None;
 
+        private static Control ui;
+        private static FormRunner current;
+
+        /// <summary>
+        /// One STA thread runs the message loop for all tests; each test's form is shown on it
+        /// and its body runs there too.
+        /// </summary>
+        private static void StartUiThread()
+        {
+            if (ui != null) return;
+            ManualResetEvent ready = new ManualResetEvent(false);
+            Thread thread = new Thread(() =>
+            {
+                ui = new Control();
+                ui.CreateControl();
+                System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 50 };
+                closer.Tick += (s, e) => current?.CloseMessageBoxes();
+                closer.Start();
+                ready.Set();
+                Application.Run();
+            });
+            thread.IsBackground = true;
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            ready.WaitOne();
+        }
+
         public static void Run(Action<FormRunner> test, Action before = null, bool keepSettings = false)
         {
             if (!keepSettings) Registry.CurrentUser.DeleteSubKeyTree(@"Software\ElteVia", false);
             before?.Invoke();
             Environment.CurrentDirectory = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "dormenix-" + Guid.NewGuid().ToString("N"))).FullName;
-            FormRunner runner = new FormRunner();
+            StartUiThread();
             Exception error = null;
-            Thread thread = new Thread(() =>
+            ManualResetEvent done = new ManualResetEvent(false);
+            ui.BeginInvoke(new Action(() =>
             {
-                System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 50 };
-                closer.Tick += (s, e) => runner.CloseMessageBoxes();
-                closer.Start();
-                runner.Form = new MainForm();
-                runner.Form.Shown += (s, e) =>
+                current = new FormRunner();
+                try
                 {
-                    try { test(runner); }
-                    catch (Exception ex) { error = ex; }
-                    runner.Form.Close();
-                };
-                Application.Run(runner.Form);
-                closer.Dispose();
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            if (!thread.Join(TimeSpan.FromMinutes(2))) throw new TimeoutException("The form did not close");
+                    current.Form = new MainForm();
+                    current.Form.Show();
+                    test(current);
+                }
+                catch (Exception ex) { error = ex; }
+                if (current.Form != null && !current.Form.IsDisposed) current.Form.Close();
+                done.Set();
+            }));
+            if (!done.WaitOne(TimeSpan.FromMinutes(2))) throw new TimeoutException("The test did not end; messages: " + string.Join(" | ", current.Messages));
             if (error != null) System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(error).Throw();
         }
 
@@ -93,6 +117,28 @@ namespace DormeNix.Tests
             Get<TextBox>("textBoxPassword").Text = password;
             Form.ActiveControl = Get<TextBox>("textBoxPassword");
             PressKey(Keys.Enter);
+        }
+
+        public void Search(string property, string operation, string text)
+        {
+            Get<ComboBox>("comboBoxProperty").Text = property;
+            Get<ComboBox>("comboBoxOperation").Text = operation;
+            Get<TextBox>("textBoxFilter").Text = text;
+            Get<Button>("buttonSearch").PerformClick();
+        }
+
+        /// <summary>
+        /// Lets the form handle its messages until done holds.
+        /// </summary>
+        public void WaitFor(Func<bool> done, int seconds = 20)
+        {
+            DateTime until = DateTime.Now.AddSeconds(seconds);
+            while (!done())
+            {
+                if (DateTime.Now > until) throw new TimeoutException("Still waiting; the status says: " + Status);
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
         }
 
         public void PressKey(Keys keys)

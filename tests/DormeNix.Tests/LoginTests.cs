@@ -38,7 +38,6 @@ namespace DormeNix.Tests
                 Assert.Equal("tabPageConfigurations", tabs.SelectedTab.Name);
                 Assert.Null(FormRunner.Setting("Server1"));
 
-                tabs.SelectTab("tabPageQuery");
                 r.Login(oldServer, "admin", "Secret123");
                 Assert.Equal("Login error: ElteVia Query requires version 9.5.2.44 or greater. Connected version is 9.5.1.0", r.Status);
                 Assert.Equal("tabPageConfigurations", tabs.SelectedTab.Name);
