@@ -160,5 +160,75 @@ namespace DormeNix.Tests
                 Assert.True(getMore.Enabled);
             });
         }
+    
+        [Fact]
+        public void HistoryKeepsQueriesAndTheirAnswersUntilReset()
+        {
+            FormRunner.Run(r =>
+            {
+                TargetComputers(r);
+                r.Get<TextBox>("syntaxEditQuery").Text = Browsers;
+                r.Get<ToolStripButton>("toolStripButtonExecute").PerformClick();
+                WaitForPolling(r);
+
+                r.Get<TabControl>("tabControlMain").SelectTab("tabPageHistory");
+                DataGridView history = r.Get<DataGridView>("dataGridViewHistory");
+                Assert.Equal(1, history.Rows.Count);
+                Assert.Equal("3", history.Rows[0].Cells["Reported Agents"].Value.ToString());
+                Assert.Equal("5", history.Rows[0].Cells["Total Results"].Value.ToString());
+                Assert.Equal(Browsers, r.Get<TextBox>("syntaxEditHistoryRelevance").Text);
+                Assert.Equal("5 saved results found", r.Status);
+                Assert.Equal(new[] { "WEB-01", "WEB-02", "WEB-02", "Desk-12", "Desk-12" }, Column(r.Get<DataGridView>("dataGridViewHistoryDetail"), "Computer Name"));
+
+                r.Answer = DialogResult.Yes;
+                r.Get<ToolStripButton>("toolStripButtonCreateHistoryTable").PerformClick();
+                Assert.Equal("History tables reset", r.Status);
+                r.Get<ToolStripButton>("toolStripButtonRefreshHistory").PerformClick();
+                Assert.Equal(0, history.Rows.Count);
+            });
+        }
+
+        [Fact]
+        public void ExportWritesACsvFileAndCopiesTheGrid()
+        {
+            FormRunner.Run(r =>
+            {
+                TargetComputers(r);
+                r.Get<TextBox>("syntaxEditQuery").Text = Browsers;
+                r.Get<ToolStripButton>("toolStripButtonExecute").PerformClick();
+                WaitForPolling(r);
+
+                r.Answer = DialogResult.Cancel;
+                r.Get<ToolStripMenuItem>("exportToCSVToolStripMenuItem").PerformClick();
+                Assert.Equal("Export to CSV cancelled", r.Status);
+                r.Answer = DialogResult.OK;
+                r.Get<ToolStripMenuItem>("exportToCSVToolStripMenuItem").PerformClick();
+                Assert.EndsWith(" successfully", r.Status);
+                string[] lines = File.ReadAllLines(r.Status.Substring(16, r.Status.Length - 29));
+                Assert.Equal("\"Computer ID\",\"Computer Name\",\"Results\",\"Response Time\",", lines[0]);
+                Assert.Equal("\"1002\",\"WEB-02\",\"Firefox Browser\",\"00m:00s\",", lines[3]);
+                Assert.Equal(6, lines.Length);
+
+                r.Get<ToolStripMenuItem>("exportToExcelToolStripMenuItem").PerformClick();
+                Assert.Contains("Firefox Browser", Clipboard.GetText());
+
+                r.Get<TextBox>("syntaxEditQuery").Text = "";
+                r.Get<ToolStripButton>("toolStripButtonExecute").PerformClick();
+                r.Get<ToolStripMenuItem>("exportToExcelToolStripMenuItem").PerformClick();
+                Assert.Equal("No data to export", r.Status);
+            });
+        }
+
+        [Fact]
+        public void ExitClosesTheWindowAndSavesTheSettings()
+        {
+            FormRunner.Run(r =>
+            {
+                r.Get<TextBox>("syntaxEditQuery").Text = "now";
+                r.Get<ToolStripMenuItem>("exitToolStripMenuItem").PerformClick();
+                Assert.True(r.Form.IsDisposed);
+                Assert.Equal("now", FormRunner.Setting("Relevance"));
+            });
+        }
     }
 }

@@ -82,9 +82,17 @@ namespace DormeNix.Tests
             {
                 FieldInfo text = box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                 Messages.Add(text == null ? box.Text : (string)text.GetValue(box));
+                string[] names = Answer == DialogResult.OK ? new[] { "OK", "Open", "Save" } : new[] { Answer.ToString() };
+                Button button = Buttons(box).FirstOrDefault(b => names.Contains(b.Text.Replace("&", "")));
                 if (Answer == DialogResult.None) box.Close();
+                else if (button != null) button.PerformClick();
                 else box.DialogResult = Answer;
             }
+        }
+
+        private static IEnumerable<Button> Buttons(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(c => c is Button ? new[] { (Button)c } : Buttons(c));
         }
 
         public T Get<T>(string name)
