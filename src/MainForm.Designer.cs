@@ -1555,6 +1555,8 @@ namespace DormeNix
             this.toolStripTextBoxTotalResults.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
             this.toolStripTextBoxTotalResults.ReadOnly = true;
             this.toolStripTextBoxTotalResults.Size = new System.Drawing.Size(70, 25);
+            // Mono sizes a tool strip text box by the text it has when laid out
+            this.toolStripTextBoxTotalResults.TextBox.MinimumSize = new System.Drawing.Size(60, 0);
             this.toolStripTextBoxTotalResults.Name = "toolStripTextBoxTotalResults";
             // 
             // toolStripLabelTotalResults
@@ -1568,6 +1570,8 @@ namespace DormeNix
             this.toolStripTextBoxReportingAgents.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
             this.toolStripTextBoxReportingAgents.ReadOnly = true;
             this.toolStripTextBoxReportingAgents.Size = new System.Drawing.Size(70, 25);
+            // Mono sizes a tool strip text box by the text it has when laid out
+            this.toolStripTextBoxReportingAgents.TextBox.MinimumSize = new System.Drawing.Size(60, 0);
             this.toolStripTextBoxReportingAgents.Name = "toolStripTextBoxReportingAgents";
             // 
             // toolStripLabelReportAgents
@@ -1581,6 +1585,8 @@ namespace DormeNix
             this.toolStripTextBoxTargetAgents.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
             this.toolStripTextBoxTargetAgents.ReadOnly = true;
             this.toolStripTextBoxTargetAgents.Size = new System.Drawing.Size(70, 25);
+            // Mono sizes a tool strip text box by the text it has when laid out
+            this.toolStripTextBoxTargetAgents.TextBox.MinimumSize = new System.Drawing.Size(60, 0);
             this.toolStripTextBoxTargetAgents.Name = "toolStripTextBoxTargetAgents";
             // 
             // toolStripLabelTargetAgents
@@ -2085,6 +2091,8 @@ namespace DormeNix
             // 
             // toolStripTextBoxSearchRelevanceEvalTime
             // 
+            // Mono sizes a tool strip text box by the text it has when laid out
+            this.toolStripTextBoxSearchRelevanceEvalTime.TextBox.MinimumSize = new System.Drawing.Size(60, 0);
             this.toolStripTextBoxSearchRelevanceEvalTime.ReadOnly = true;
             this.toolStripTextBoxSearchRelevanceEvalTime.Size = new System.Drawing.Size(80, 25);
             this.toolStripTextBoxSearchRelevanceEvalTime.Name = "toolStripTextBoxSearchRelevanceEvalTime";
@@ -2096,6 +2104,8 @@ namespace DormeNix
             // 
             // toolStripTextBoxSearchRelevanceRowsReturned
             // 
+            // Mono sizes a tool strip text box by the text it has when laid out
+            this.toolStripTextBoxSearchRelevanceRowsReturned.TextBox.MinimumSize = new System.Drawing.Size(60, 0);
             this.toolStripTextBoxSearchRelevanceRowsReturned.ReadOnly = true;
             this.toolStripTextBoxSearchRelevanceRowsReturned.Size = new System.Drawing.Size(60, 25);
             this.toolStripTextBoxSearchRelevanceRowsReturned.Name = "toolStripTextBoxSearchRelevanceRowsReturned";
