@@ -112,7 +112,7 @@ namespace ElteViaServer
         /// <summary>
         /// Evaluates the relevance forms the program sends: the datastore version, the two computer
         /// searches, and "[unique values of] PROJECTION of SOURCE [whose (FILTER)]" over the
-        /// properties and computer groups of the data file.
+        /// properties, computer groups and fixlets (with tasks and analyses) of the data file.
         /// </summary>
         public List<string> Evaluate(string relevance)
         {
@@ -123,7 +123,7 @@ namespace ElteViaServer
             if (relevance.Contains(" of results of bes property whose ("))
                 return SearchComputersByProperty(relevance);
 
-            Match m = Regex.Match(relevance, @"^(unique values of ?)?(.+?) of (bes properties|bes property|bes computer groups)( whose \((.*)\))?$");
+            Match m = Regex.Match(relevance, @"^(unique values of ?)?(.+?) of (bes properties|bes property|bes computer groups|bes fixlets)( whose \((.*)\))?$");
             if (!m.Success)
                 throw new ArgumentException("The relevance is not understood: " + relevance);
             IEnumerable<Dictionary<string, object>> items = Items(m.Groups[3].Value);
@@ -148,6 +148,17 @@ namespace ElteViaServer
                     ["manual flag"] = (bool)g["manual"],
                     ["name of site"] = (string)g["site"],
                 });
+            if (source == "bes fixlets")
+                return data["sites"].SelectMany(s => new[] { "fixlet", "task", "analysis" }.SelectMany(kind => (s[kind == "analysis" ? "analyses" : kind + "s"] ?? new JArray()).Select(f => new Dictionary<string, object>
+                {
+                    ["name"] = (string)f["name"],
+                    ["id"] = (int)f["id"],
+                    ["relevance"] = (string)f["relevance"],
+                    ["fixlet flag"] = kind == "fixlet",
+                    ["task flag"] = kind == "task",
+                    ["analysis flag"] = kind == "analysis",
+                    ["display name of site"] = (string)s["name"],
+                })));
             return data["properties"].Select(p =>
             {
                 int[] id = p["id"].Select(i => (int)i).ToArray();
