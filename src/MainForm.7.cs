@@ -836,7 +836,8 @@ namespace DormeNix
             System.IO.StreamWriter outputFile = new System.IO.StreamWriter("querybuilder.qna");
             outputFile.WriteLine(rel);
             outputFile.Close();
-            process.StartInfo.FileName = qnaFileString;
+            // A full path: Mono, unlike Windows, does not look for a bare file name in the working folder.
+            process.StartInfo.FileName = System.IO.Path.GetFullPath(qnaFileString);
             process.StartInfo.Arguments = "-t querybuilder.qna";
             process.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
             process.StartInfo.CreateNoWindow = true;

@@ -1,6 +1,5 @@
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using Xunit;
@@ -85,7 +84,7 @@ namespace DormeNix.Tests
                 TargetComputers(r);
                 r.Get<ToolStripButton>("toolStripButtonSingle").PerformClick();
                 r.Get<TextBox>("syntaxEditQuery").Text = Browsers;
-                typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(r.Form, new object[] { new KeyEventArgs(Keys.Control | Keys.E) });
+                r.Shortcut(Keys.Control | Keys.E);
                 WaitForPolling(r);
 
                 Assert.Equal(new[] { "WEB-01", "WEB-02", "Desk-12" }, Column(r.Get<DataGridView>("dataGridViewResults"), "ComputerName"));

@@ -1,5 +1,4 @@
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -61,7 +60,7 @@ namespace DormeNix.Tests
                 Assert.Equal("tabPageRelevance", tabs.SelectedTab.Name);
 
                 r.Get<TextBox>("syntaxEditRelevanceSource").Text = "pending restart";
-                typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(r.Form, new object[] { new KeyEventArgs(Keys.Control | Keys.Q) });
+                r.Shortcut(Keys.Control | Keys.Q);
                 Assert.Equal("tabPageQuery", tabs.SelectedTab.Name);
                 Assert.Equal("pending restart", r.Get<TextBox>("syntaxEditQuery").Text);
             });

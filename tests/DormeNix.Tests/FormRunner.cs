@@ -149,6 +149,14 @@ namespace DormeNix.Tests
             }
         }
 
+        /// <summary>
+        /// Raises the form's KeyDown for a shortcut such as Ctrl+B.
+        /// </summary>
+        public void Shortcut(Keys keys)
+        {
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Form, new object[] { new KeyEventArgs(keys) });
+        }
+
         public void PressKey(Keys keys)
         {
             typeof(Form).GetMethod("ProcessDialogKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Form, new object[] { keys });
