@@ -21,6 +21,8 @@ namespace DormeNix.Tests
     {
         public MainForm Form;
         public readonly List<string> Messages = new List<string>();
+        /// <summary>Every text the status strip showed, in order.</summary>
+        public readonly List<string> Statuses = new List<string>();
         /// <summary>The button a message box is answered with; by default it is closed.</summary>
         public DialogResult Answer = DialogResult.None;
 
@@ -65,6 +67,8 @@ namespace DormeNix.Tests
                 try
                 {
                     current.Form = new MainForm();
+                    FormRunner runner = current;
+                    current.Get<ToolStripStatusLabel>("toolStripStatusLabelMessage").TextChanged += (s, e) => runner.Statuses.Add(runner.Status);
                     current.Form.Show();
                     test(current);
                 }
@@ -155,6 +159,15 @@ namespace DormeNix.Tests
         public void Shortcut(Keys keys)
         {
             typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Form, new object[] { new KeyEventArgs(keys) });
+        }
+
+        /// <summary>
+        /// Toggles a tree node's check box as a click does.
+        /// </summary>
+        public void Click(TreeNode node)
+        {
+            node.Checked = !node.Checked;
+            typeof(TreeView).GetMethod("OnAfterCheck", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(node.TreeView, new object[] { new TreeViewEventArgs(node, TreeViewAction.ByMouse) });
         }
 
         public void PressKey(Keys keys)
