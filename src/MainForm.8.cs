@@ -831,7 +831,9 @@ namespace DormeNix
                 dataGridViewSearchRelevance.Rows.Clear();
                 textBoxRelevanceFound.Text = "";
 
-                string strURL = "https://eltevia.me/search?SearchString=^searchstring^&relevance=true&fixlets=false&analyses=false&signatures=false&dashboards=false&searchtitle=true&searchkeywords=true&searchdescription=true&searchrelevance=true&searchdomain=true&searchactionscript=true&searchmime=true&searchsignatures=true&PageSize=100";
+                // The search site's address; the setting points a run at another site.
+                string site = GetSettings("QueryTester", "SearchSite") ?? "https://eltevia.me";
+                string strURL = site + "/search?SearchString=^searchstring^&relevance=true&fixlets=false&analyses=false&signatures=false&dashboards=false&searchtitle=true&searchkeywords=true&searchdescription=true&searchrelevance=true&searchdomain=true&searchactionscript=true&searchmime=true&searchsignatures=true&PageSize=100";
                 // The search text is percent-encoded so that spaces, quotes and ampersands cannot
                 // break the query string.
                 strURL = strURL.Replace("^searchstring^", Uri.EscapeDataString(textBoxSearchRelevance.Text));
@@ -865,7 +867,7 @@ namespace DormeNix
 
                         // The input holds a site-relative path, so the host is added in front to
                         // make it a full address.
-                        string sURL = @"https://eltevia.me" + aRelevance.SelectSingleNode(".//input[@id='URL']").Attributes["value"].Value;
+                        string sURL = site + aRelevance.SelectSingleNode(".//input[@id='URL']").Attributes["value"].Value;
 
                         dataGridViewSearchRelevance.Rows.Add(new object[] { sTitle, sDescription, sURL });
                     }

@@ -67,7 +67,12 @@ namespace ElteViaServer
             string body;
             try
             {
-                if (!Authorized(context.Request.Headers["Authorization"]))
+                if (context.Request.Url.AbsolutePath == "/search")
+                {
+                    context.Response.ContentType = "text/html; charset=utf-8";
+                    body = Search(context.Request.QueryString["SearchString"] ?? "");
+                }
+                else if (!Authorized(context.Request.Headers["Authorization"]))
                 {
                     status = 401;
                     body = "Login failed";
@@ -344,6 +349,34 @@ namespace ElteViaServer
                 });
             }).ToList();
             return JsonConvert.SerializeObject(new { totalResults = rows.Count, reportingAgents = reported.Count, results = rows.Skip(start).Take(count) });
+        }
+
+        #endregion
+
+        #region Search site
+
+        /// <summary>
+        /// The search site's page for a text: a relevance block for each entry whose title or
+        /// relevance holds it, ignoring case, with the matches in bold.
+        /// </summary>
+        private string Search(string text)
+        {
+            string phrase = text.Trim().Trim('"');
+            StringBuilder html = new StringBuilder("<html><head><title>Search</title></head><body><h1>Relevance</h1>");
+            int found = 0;
+            foreach (JToken entry in data["search"])
+            {
+                string title = (string)entry["title"], relevance = (string)entry["relevance"], path = WebUtility.HtmlEncode((string)entry["path"]);
+                if (phrase == "" || (title.IndexOf(phrase, StringComparison.OrdinalIgnoreCase) < 0 && relevance.IndexOf(phrase, StringComparison.OrdinalIgnoreCase) < 0)) continue;
+                string bold = string.Concat(Regex.Split(relevance, "(" + Regex.Escape(phrase) + ")", RegexOptions.IgnoreCase)
+                    .Select((part, i) => i % 2 == 1 ? "<b>" + WebUtility.HtmlEncode(part) + "</b>" : WebUtility.HtmlEncode(part)));
+                html.Append("<div id=\"relevance\"><a style=\"color: Black;\" href=\"" + path + "\">" + WebUtility.HtmlEncode(title) + "</a>"
+                    + "<div class=\"collapsedCode\"><div class=\"relevanceDefault\">" + bold + "</div></div>"
+                    + "<input type=\"hidden\" id=\"URL\" value=\"" + path + "\" /></div>");
+                found++;
+            }
+            if (found == 0) html.Append("<p>No relevance found.</p>");
+            return html.Append("</body></html>").ToString();
         }
 
         #endregion
