@@ -11,6 +11,7 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using static RelevanceText.Scan;
 
 namespace ElteViaServer
 {
@@ -231,55 +232,6 @@ namespace ElteViaServer
             if (m.Success) return Regex.Matches(m.Groups[2].Value, @"\d+")[int.Parse(m.Groups[1].Value)].Value;
             if (value == "true" || value == "false") return value == "true" ? "True" : "False";
             return value.Trim('"');
-        }
-
-        private static bool Enclosed(string text)
-        {
-            return text.StartsWith("(") && text.EndsWith(")") && Depth(text.Substring(1, text.Length - 2)) == 0;
-        }
-
-        private static int Depth(string text)
-        {
-            int depth = 0;
-            bool quoted = false;
-            foreach (char c in text)
-            {
-                if (c == '"') quoted = !quoted;
-                else if (!quoted && c == '(') depth++;
-                else if (!quoted && c == ')' && --depth < 0) return -1;
-            }
-            return depth;
-        }
-
-        /// <summary>
-        /// The index of the first token outside quotes and parentheses, or -1.
-        /// </summary>
-        private static int TopLevel(string text, string token)
-        {
-            int depth = 0;
-            bool quoted = false;
-            for (int i = 0; i < text.Length; i++)
-            {
-                char c = text[i];
-                if (!quoted && depth == 0 && string.CompareOrdinal(text, i, token, 0, token.Length) == 0) return i;
-                if (c == '"') quoted = !quoted;
-                else if (!quoted && c == '(') depth++;
-                else if (!quoted && c == ')') depth--;
-            }
-            return -1;
-        }
-
-        private static List<string> Split(string text, string token)
-        {
-            List<string> parts = new List<string>();
-            int at;
-            while ((at = TopLevel(text, token)) >= 0)
-            {
-                parts.Add(text.Substring(0, at));
-                text = text.Substring(at + token.Length);
-            }
-            parts.Add(text);
-            return parts;
         }
 
         #endregion
