@@ -1,6 +1,5 @@
 using System.Drawing;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -8,11 +7,6 @@ namespace DormeNix.Tests
 {
     public class BuilderTests
     {
-        private static string[] Texts(ComboBox box)
-        {
-            return box.Items.Cast<object>().Select(box.GetItemText).ToArray();
-        }
-
         private static TreeNode Node(FormRunner r, string text)
         {
             return r.Get<TreeView>("treeViewProperty").Nodes.Cast<TreeNode>().Single(n => n.Text == text);
@@ -45,7 +39,7 @@ namespace DormeNix.Tests
                 Assert.Equal(24, r.Get<ComboBox>("comboBoxInspector").Items.Count);
                 r.Get<ComboBox>("comboBoxInspector").Text = "Service";
                 Assert.Equal("2 creation methods for Service", r.Status);
-                Assert.Equal(new[] { "Service <String>", "Services" }, Texts(r.Get<ComboBox>("comboBoxCreation")));
+                Assert.Equal(new[] { "Service <String>", "Services" }, FormRunner.Texts(r.Get<ComboBox>("comboBoxCreation")));
 
                 r.Get<ComboBox>("comboBoxCreation").Text = "Services";
                 Assert.Equal("8 properties for Services", r.Status);
@@ -53,7 +47,7 @@ namespace DormeNix.Tests
                 Assert.True(dependency.NodeFont.Bold);
                 Assert.Equal(8, dependency.Nodes.Count);
                 Assert.Equal(3, Node(r, "Display Name Of <Service>: String").ImageIndex);
-                string[] filters = Texts(r.Get<ComboBox>("comboBoxFilterProperty"));
+                string[] filters = FormRunner.Texts(r.Get<ComboBox>("comboBoxFilterProperty"));
                 Assert.Contains("Display Name", filters);
                 Assert.Contains("Dependency, Start Type", filters);
                 Assert.DoesNotContain("Security Descriptor", filters);
@@ -83,8 +77,8 @@ namespace DormeNix.Tests
                 Rectangle target = tree.Nodes[1].Bounds;
                 Cursor.Position = tree.PointToScreen(new Point(target.Left + 4, target.Top + 2));
                 DragEventArgs drag = new DragEventArgs(new DataObject(running), 0, Cursor.Position.X, Cursor.Position.Y, DragDropEffects.Move, DragDropEffects.Move);
-                typeof(Control).GetMethod("OnDragOver", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tree, new object[] { drag });
-                typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tree, new object[] { drag });
+                FormRunner.Raise(tree, "OnDragOver", drag);
+                FormRunner.Raise(tree, "OnDragDrop", drag);
                 Assert.Equal("Running Of <Service>: Boolean", tree.Nodes[1].Text);
                 Assert.Equal("Display Name Of <Service>: String", tree.Nodes[2].Text);
                 Assert.Equal(8, tree.Nodes.Count);
@@ -130,7 +124,7 @@ namespace DormeNix.Tests
                 Pick(r, "Service", "Services");
                 r.Get<ComboBox>("comboBoxFilterProperty").Text = "Running";
                 Assert.True(r.Get<ComboBox>("comboBoxTrueFalse").Visible);
-                Assert.Equal(new[] { "=", "!=" }, Texts(r.Get<ComboBox>("comboBoxFilterOperator")));
+                Assert.Equal(new[] { "=", "!=" }, FormRunner.Texts(r.Get<ComboBox>("comboBoxFilterOperator")));
             });
         }
 
@@ -222,7 +216,7 @@ namespace DormeNix.Tests
             {
                 r.Get<TabControl>("tabControlMain").SelectTab("tabPageReference");
                 ComboBox types = r.Get<ComboBox>("comboBoxReference");
-                Assert.Contains("Environment Variable", Texts(types));
+                Assert.Contains("Environment Variable", FormRunner.Texts(types));
                 types.Text = "Process";
                 Assert.Equal(new[] { "process <string>: process", "processes: process" },
                     r.Get<DataGridView>("dataGridViewCreation").Rows.Cast<DataGridViewRow>().Select(row => row.Cells[0].Value));

@@ -26,6 +26,16 @@ namespace DormeNix.Tests
             r.Get<Button>("buttonSelectAll").PerformClick();
         }
 
+        /// <summary>
+        /// Sends the browsers query with the toolbar's Execute and waits for the polling to end.
+        /// </summary>
+        private static void ExecuteBrowsers(FormRunner r)
+        {
+            r.Get<TextBox>("syntaxEditQuery").Text = Browsers;
+            r.Get<ToolStripButton>("toolStripButtonExecute").PerformClick();
+            WaitForPolling(r);
+        }
+
         private static void WaitForPolling(FormRunner r)
         {
             r.WaitFor(() => r.Status == "All targed agents have responded" || r.Status.StartsWith("Done waiting for results"));
@@ -101,9 +111,7 @@ namespace DormeNix.Tests
                 TargetComputers(r);
                 r.Get<TextBox>("textBoxChartTop10").Text = "2";
                 r.Get<ToolStripButton>("toolStripButtonCount").PerformClick();
-                r.Get<TextBox>("syntaxEditQuery").Text = Browsers;
-                r.Get<ToolStripButton>("toolStripButtonExecute").PerformClick();
-                WaitForPolling(r);
+                ExecuteBrowsers(r);
 
                 DataGridView results = r.Get<DataGridView>("dataGridViewResults");
                 Assert.Equal(new[] { "Edge Browser", "Firefox Browser", "Chrome Browser" }, Column(results, "UniqueResults"));
@@ -166,9 +174,7 @@ namespace DormeNix.Tests
             FormRunner.Run(r =>
             {
                 TargetComputers(r);
-                r.Get<TextBox>("syntaxEditQuery").Text = Browsers;
-                r.Get<ToolStripButton>("toolStripButtonExecute").PerformClick();
-                WaitForPolling(r);
+                ExecuteBrowsers(r);
 
                 r.Get<TabControl>("tabControlMain").SelectTab("tabPageHistory");
                 DataGridView history = r.Get<DataGridView>("dataGridViewHistory");
@@ -193,9 +199,7 @@ namespace DormeNix.Tests
             FormRunner.Run(r =>
             {
                 TargetComputers(r);
-                r.Get<TextBox>("syntaxEditQuery").Text = Browsers;
-                r.Get<ToolStripButton>("toolStripButtonExecute").PerformClick();
-                WaitForPolling(r);
+                ExecuteBrowsers(r);
 
                 r.Answer = DialogResult.Cancel;
                 r.Get<ToolStripMenuItem>("exportToCSVToolStripMenuItem").PerformClick();

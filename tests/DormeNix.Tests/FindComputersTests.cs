@@ -1,6 +1,5 @@
 using System.Drawing;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -29,9 +28,9 @@ namespace DormeNix.Tests
                 r.Login(server, "admin", "Secret123");
                 ComboBox properties = r.Get<ComboBox>("comboBoxProperty");
                 PickCategory(r, 1);
-                Assert.Equal(new[] { "Department (Custom)", "Installed Browsers (Custom)" }, properties.Items.Cast<object>().Select(properties.GetItemText));
+                Assert.Equal(new[] { "Department (Custom)", "Installed Browsers (Custom)" }, FormRunner.Texts(properties));
                 PickCategory(r, 2);
-                Assert.Equal(new[] { "Disk Count (Disk Health)", "Free Disk Space (Disk Health)" }, properties.Items.Cast<object>().Select(properties.GetItemText));
+                Assert.Equal(new[] { "Disk Count (Disk Health)", "Free Disk Space (Disk Health)" }, FormRunner.Texts(properties));
                 PickCategory(r, 3);
                 DataGridView grid = r.Get<DataGridView>("dataGridViewComputer");
                 Assert.Equal(new[] { "Finance Computers (2)", "Web Servers (2)" }, Names(grid));
@@ -75,7 +74,7 @@ namespace DormeNix.Tests
 
                 r.Get<Button>("buttonSelectAll").PerformClick();
                 Assert.Equal("4", selected.Text);
-                typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new DataGridViewCellEventArgs(0, 1) });
+                FormRunner.Raise(grid, "OnCellContentClick", new DataGridViewCellEventArgs(0, 1));
                 Assert.Equal("3", selected.Text);
                 r.Get<Button>("buttonUnselectAll").PerformClick();
                 Assert.Equal("0", selected.Text);

@@ -6,11 +6,6 @@ namespace DormeNix.Tests
 {
     public class FindRelevanceTests
     {
-        private static string[] Texts(ComboBox box)
-        {
-            return box.Items.Cast<object>().Select(box.GetItemText).ToArray();
-        }
-
         [Fact]
         public void SourcesSitesAndItemsLeadToTheRelevance()
         {
@@ -29,22 +24,22 @@ namespace DormeNix.Tests
                 Assert.Equal("name of operating system", relevance.Text);
 
                 source.Text = "Analyses";
-                Assert.Equal(new[] { "Maintenance" }, Texts(site));
+                Assert.Equal(new[] { "Maintenance" }, FormRunner.Texts(site));
                 Assert.Equal("", relevance.Text);
                 site.Text = "Maintenance";
-                Assert.Equal(new[] { "Disk Count (Disk Health)", "Free Disk Space (Disk Health)", "Pending Restart (Restart Watch)" }, Texts(item));
+                Assert.Equal(new[] { "Disk Count (Disk Health)", "Free Disk Space (Disk Health)", "Pending Restart (Restart Watch)" }, FormRunner.Texts(item));
                 item.Text = "Pending Restart (Restart Watch)";
                 Assert.Equal("pending restart", relevance.Text);
 
                 source.Text = "Fixlets";
-                Assert.Equal(new[] { "Maintenance", "Patches for Windows" }, Texts(site));
+                Assert.Equal(new[] { "Maintenance", "Patches for Windows" }, FormRunner.Texts(site));
                 site.Text = "Patches for Windows";
                 item.Text = "Browser Update Available";
                 Assert.Equal("exists regapp \"browser.exe\" whose (version of it < \"120\" as version)", relevance.Text);
 
                 source.Text = "Tasks";
                 site.Text = "Maintenance";
-                Assert.Equal(new[] { "Clear Temp Folder" }, Texts(item));
+                Assert.Equal(new[] { "Clear Temp Folder" }, FormRunner.Texts(item));
             });
         }
 

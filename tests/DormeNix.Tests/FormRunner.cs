@@ -154,11 +154,24 @@ namespace DormeNix.Tests
         }
 
         /// <summary>
+        /// Calls a control's protected method, as the control does on input, e.g. OnCellClick.
+        /// </summary>
+        public static void Raise(Control control, string method, object argument)
+        {
+            control.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new[] { argument });
+        }
+
+        public static string[] Texts(ComboBox box)
+        {
+            return box.Items.Cast<object>().Select(box.GetItemText).ToArray();
+        }
+
+        /// <summary>
         /// Raises the form's KeyDown for a shortcut such as Ctrl+B.
         /// </summary>
         public void Shortcut(Keys keys)
         {
-            typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Form, new object[] { new KeyEventArgs(keys) });
+            Raise(Form, "OnKeyDown", new KeyEventArgs(keys));
         }
 
         /// <summary>
@@ -167,12 +180,12 @@ namespace DormeNix.Tests
         public void Click(TreeNode node)
         {
             node.Checked = !node.Checked;
-            typeof(TreeView).GetMethod("OnAfterCheck", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(node.TreeView, new object[] { new TreeViewEventArgs(node, TreeViewAction.ByMouse) });
+            Raise(node.TreeView, "OnAfterCheck", new TreeViewEventArgs(node, TreeViewAction.ByMouse));
         }
 
         public void PressKey(Keys keys)
         {
-            typeof(Form).GetMethod("ProcessDialogKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Form, new object[] { keys });
+            Raise(Form, "ProcessDialogKey", keys);
         }
     }
 }

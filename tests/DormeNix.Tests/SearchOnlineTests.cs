@@ -1,6 +1,5 @@
 using System.Drawing;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -9,11 +8,6 @@ namespace DormeNix.Tests
     public class SearchOnlineTests
     {
         private const string Hint = "e.g. \"main processor\" or cpu";
-
-        private static void Raise(DataGridView grid, string method, int column, int row)
-        {
-            typeof(DataGridView).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new DataGridViewCellEventArgs(column, row) });
-        }
 
         [Fact]
         public void SearchListsHighlightedRelevanceToRunCopyAndOpen()
@@ -43,14 +37,14 @@ namespace DormeNix.Tests
                     Assert.Contains(Enumerable.Range(0, grid.Width).SelectMany(x => Enumerable.Range(0, grid.Height).Select(y => picture.GetPixel(x, y))), c => c.ToArgb() == salmon.ToArgb());
                 }
 
-                Raise(grid, "OnCellClick", 1, 1);
+                FormRunner.Raise(grid, "OnCellClick", new DataGridViewCellEventArgs(1, 1));
                 Assert.Equal("display names of services", r.Get<TextBox>("syntaxEditSearchRelevance").Text);
                 r.Get<ToolStripButton>("toolStripButtonSearchRelevanceExecuteLocal").PerformClick();
                 Assert.StartsWith("A: Windows Update\r\n", r.Get<TextBox>("syntaxEditSearchRelevanceAnswer").Text);
                 Assert.Equal("4", r.Get<ToolStripTextBox>("toolStripTextBoxSearchRelevanceRowsReturned").Text);
 
                 // The title starts its link; with no browser here, the failure is reported.
-                Raise(grid, "OnCellContentClick", 0, 0);
+                FormRunner.Raise(grid, "OnCellContentClick", new DataGridViewCellEventArgs(0, 0));
                 Assert.Equal("names of services whose (running of it = true)", r.Get<TextBox>("syntaxEditSearchRelevance").Text);
                 Assert.StartsWith("Error in search Relevance cell content click: ", r.Status);
 
