@@ -9,11 +9,13 @@ namespace DormeNix.Properties
     /// </summary>
     internal static class Resources
     {
-        internal static Bitmap info_16 { get { return new Bitmap(16, 16); } }
-        internal static Bitmap success_16 { get { return new Bitmap(16, 16); } }
-        internal static Bitmap warning_16 { get { return new Bitmap(16, 16); } }
-        internal static Bitmap error_16 { get { return new Bitmap(16, 16); } }
-        internal static Bitmap running { get { return new Bitmap(16, 16); } }
+        private static readonly Bitmap blank = new Bitmap(16, 16);
+
+        internal static Bitmap info_16 { get { return blank; } }
+        internal static Bitmap success_16 { get { return blank; } }
+        internal static Bitmap warning_16 { get { return blank; } }
+        internal static Bitmap error_16 { get { return blank; } }
+        internal static Bitmap running { get { return blank; } }
 
         internal static byte[] qna { get { return GetBytes("qna.exe"); } }
         internal static byte[] libBEScrypto { get { return new byte[0]; } }
