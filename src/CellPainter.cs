@@ -285,9 +285,10 @@ namespace DormeNix
                     nextWord word = getNextWord(remainigsOfTheText);
 
                     // The width is measured before the word is added, so a row can run past the
-                    // cell by its last word.
+                    // cell by its last word. An empty row always takes the word, so a cell
+                    // narrower than any word still moves on.
                     int length = getSize(rowText).Width;
-                    if (length < cellBounds.Width)
+                    if (length < cellBounds.Width || rowText == "")
                     {
                         remainigsOfTheText = word.remainigsOfTheText;
 

@@ -67,10 +67,9 @@ namespace DormeNix
 						wrapper.ComputerID = results[i].computerID;
 						wrapper.ComputerName = results[i].computerName;
 						wrapper.Result = results[i].result;
-						// Only minutes and seconds are shown; hours are dropped, so 3,725,000 ms
-						// shows as 02m:05s.
+						// Whole minutes and seconds are shown, so 3,725,000 ms shows as 62m:05s.
 						TimeSpan ts = TimeSpan.FromMilliseconds(Convert.ToInt32(results[i].ResponseTime));
-						wrapper.ResponseTime = string.Format("{0:D2}m:{1:D2}s", ts.Minutes, ts.Seconds);
+						wrapper.ResponseTime = string.Format("{0:D2}m:{1:D2}s", (int)ts.TotalMinutes, ts.Seconds);
 						wrapper.IsFailure = results[i].isFailure;
 						wrapper.SubQueryID = results[i].subQueryID;
 
@@ -100,7 +99,7 @@ namespace DormeNix
 							wrapper.ComputerName = results[i].computerName;
 							wrapper.Result = results[i].result;
 							TimeSpan ts = TimeSpan.FromMilliseconds(Convert.ToInt32(results[i].ResponseTime));
-							wrapper.ResponseTime = string.Format("{0:D2}m:{1:D2}s", ts.Minutes, ts.Seconds);
+							wrapper.ResponseTime = string.Format("{0:D2}m:{1:D2}s", (int)ts.TotalMinutes, ts.Seconds);
 							wrapper.IsFailure = results[i].isFailure;
 							wrapper.SubQueryID = results[i].subQueryID;
 
@@ -110,15 +109,15 @@ namespace DormeNix
 						else
 						{
 							// The check is <= so up to MaxResultsToConcat + 1 extra results are
-							// appended after the first; once the counter reaches
-							// MaxResultsToConcat + 1 further results are dropped. With
+							// appended after the first; every extra result is counted, so a count
+							// past MaxResultsToConcat + 1 means some were dropped. With
 							// MaxResultsToConcat = 3, a computer with 10 results shows 5 lines
 							// plus "...".
 							if (duplicateResultsCount <= MaxResultsToConcat)
 							{
 								wrapper.Result = wrapper.Result + Environment.NewLine + results[i].result;
-								duplicateResultsCount++;
 							}
+							duplicateResultsCount++;
 
 						}
 
@@ -137,10 +136,9 @@ namespace DormeNix
 
 								dataRow["ComputerID"] = wrapper.ComputerID;
 								dataRow["ComputerName"] = wrapper.ComputerName;
-								// The counter equals MaxResultsToConcat + 1 once the limit was
-								// reached, which marks the merged text with a trailing "..." even
-								// when nothing was actually dropped.
-								dataRow["Result"] = duplicateResultsCount == (MaxResultsToConcat + 1) ? wrapper.Result + Environment.NewLine + "..." : wrapper.Result;
+								// The merged text gets a trailing "..." only when results were
+								// dropped.
+								dataRow["Result"] = duplicateResultsCount > (MaxResultsToConcat + 1) ? wrapper.Result + Environment.NewLine + "..." : wrapper.Result;
 								dataRow["ResponseTime"] = wrapper.ResponseTime;
 								dataRow["IsFailure"] = wrapper.IsFailure;
 								dataRow["SubQueryID"] = wrapper.SubQueryID;

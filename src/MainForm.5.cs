@@ -66,7 +66,7 @@ namespace DormeNix
                     // Skips the last two cells of each row, matching the header loop above.
                     for (int j = 0; j < dataGridViewResults.Rows[i].Cells.Count - 2; j++)
                     {
-                        sb.Append("\"" + dataGridViewResults.Rows[i].Cells[j].Value.ToString() + "\",");
+                        sb.Append("\"" + dataGridViewResults.Rows[i].Cells[j].Value.ToString().Replace("\"", "\"\"") + "\",");
                     }
                     sb.Append("\r\n");
                 }
@@ -436,7 +436,7 @@ namespace DormeNix
                     key.Close();
                     if (GatherUrl != "" && GatherUrl != null)
                     {
-                        comboBoxServer.Text = GatherUrl.Substring(0, GatherUrl.IndexOf("/cgi-bin")).Replace("http", "https");
+                        comboBoxServer.Text = GatherUrl.Substring(0, GatherUrl.IndexOf("/cgi-bin")).Replace("http://", "https://");
                     }
                     comboBoxServer.SelectAll();
                     comboBoxServer.Focus();
@@ -568,6 +568,7 @@ namespace DormeNix
                     width = newWidth;
                 }
             }
+            g.Dispose();
             comboBox.DropDownWidth = width;
         }
 
@@ -1012,6 +1013,9 @@ namespace DormeNix
                 g.Clear(this.BackColor);
                 g.DrawString(box.Text, box.Font, textBrush, box.Padding.Left, 0);
                 g.DrawLine(borderPen, new Point(rect.X + box.Padding.Left + (int)strSize.Width, rect.Y), new Point(rect.X + rect.Width, rect.Y));
+                textBrush.Dispose();
+                borderBrush.Dispose();
+                borderPen.Dispose();
             }
         }
 

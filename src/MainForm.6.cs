@@ -247,7 +247,7 @@ namespace DormeNix
 
         public static string Encrypt(string decrypted)
         {
-            byte[] data = Encoding.ASCII.GetBytes(decrypted);
+            byte[] data = Encoding.UTF8.GetBytes(decrypted);
             byte[] key = Encoding.ASCII.GetBytes("CHANGEME");
             byte[] iv = Encoding.ASCII.GetBytes("IVCHANGE");
 
@@ -433,6 +433,7 @@ namespace DormeNix
                     width = newWidth;
                 }
             }
+            g.Dispose();
             senderComboBox.DropDownWidth = width;
         }
 

@@ -766,9 +766,9 @@ namespace DormeNix
                 syntaxEditAnswer.Update();
                 string result = "";
                 string relevance = syntaxEditBuilder.Text;
-                // Tabs and line breaks are removed because the query file holds a single "q: "
-                // line. This means the builder's layout has to include its own spaces.
-                relevance = Regex.Replace(relevance, @"\t|\r|\n", "");
+                // Tabs and line breaks become spaces because the query file holds a single "q: "
+                // line.
+                relevance = Regex.Replace(relevance, @"\t|\r|\n", " ");
                 string[] answer = RunQNA(relevance);
                 if (answer.Length > 2)
                 {

@@ -134,8 +134,7 @@ namespace DormeNix
                 int OffsetY = treeViewProperty.PointToClient(Cursor.Position).Y - nodeOver.Bounds.Top;
 
                 int ImageWidth = treeViewProperty.ImageList.Images[nodeOver.ImageIndex].Size.Width + 8;
-                Graphics g = treeViewProperty.CreateGraphics();
-
+                using (Graphics g = treeViewProperty.CreateGraphics())
                 // Only leaf nodes get drop targets. When the mouse is over a folder, nothing is
                 // drawn and NodeMap keeps its previous value.
                 if (nodeOver.ImageIndex != 0)   // Not a folder so it has to be a leaf
@@ -304,6 +303,7 @@ namespace DormeNix
                     width = newWidth;
                 }
             }
+            g.Dispose();
             senderComboBox.DropDownWidth = width;
         }
 
@@ -349,10 +349,9 @@ namespace DormeNix
                 }
                 else if (labelDatatype.Text == "Time Interval")
                 {
-                    // Trimming 's' turns a plural unit into its singular form. For example, "5"
-                    // with "hours" becomes "5*hour". Trim also strips an 's' at the start of the
-                    // unit text.
-                    dataGridViewFilter.Rows.Add(new object[] { sProperty, comboBoxFilterOperator.SelectedItem.ToString(), textBoxTimeInterval.Text + "*" + comboBoxTimeInterval.SelectedItem.ToString().Trim('s'), labelDatatype.Text});
+                    // Trimming the trailing 's' turns a plural unit into its singular form. For
+                    // example, "5" with "hours" becomes "5*hour".
+                    dataGridViewFilter.Rows.Add(new object[] { sProperty, comboBoxFilterOperator.SelectedItem.ToString(), textBoxTimeInterval.Text + "*" + comboBoxTimeInterval.SelectedItem.ToString().TrimEnd('s'), labelDatatype.Text});
                 }
                 else
                 {
@@ -668,7 +667,10 @@ namespace DormeNix
             };
             g.FillPolygon(System.Drawing.Brushes.Black, p1);
             g.FillPolygon(System.Drawing.Brushes.Black, p2);
-            g.DrawLine(new Pen(System.Drawing.Color.Black, 2), new Point(leftPos, NodeOver.Bounds.Top), new Point(rightPos, NodeOver.Bounds.Top));
+            Pen pen = new Pen(System.Drawing.Color.Black, 2);
+            g.DrawLine(pen, new Point(leftPos, NodeOver.Bounds.Top), new Point(rightPos, NodeOver.Bounds.Top));
+            pen.Dispose();
+            g.Dispose();
         }
 
         private void DrawLeafBottomPlaceholders(TreeNode NodeOver, TreeNode ParentDragDrop)
@@ -705,7 +707,10 @@ namespace DormeNix
             };
             g.FillPolygon(System.Drawing.Brushes.Black, p1);
             g.FillPolygon(System.Drawing.Brushes.Black, p2);
-            g.DrawLine(new Pen(System.Drawing.Color.Black, 2), new Point(leftPos, NodeOver.Bounds.Bottom), new Point(rightPos, NodeOver.Bounds.Bottom));
+            Pen pen = new Pen(System.Drawing.Color.Black, 2);
+            g.DrawLine(pen, new Point(leftPos, NodeOver.Bounds.Bottom), new Point(rightPos, NodeOver.Bounds.Bottom));
+            pen.Dispose();
+            g.Dispose();
         }
 
         private void DrawFolderTopPlaceholders(TreeNode NodeOver)

@@ -28,8 +28,8 @@ namespace DormeNix {
             var acceptableTags = new String[] { "strong", "em", "u" };
             // Breadth-first walk over the top-level elements and text; only elements that get
             // unwrapped have their children queued, so whatever sits inside a kept strong, em or u
-            // tag is not visited.
-            var nodes = new Queue<HtmlAgilityPack.HtmlNode>(document.DocumentNode.SelectNodes("./*|./text()"));
+            // tag is not visited. An empty document has no nodes, and SelectNodes returns null.
+            var nodes = new Queue<HtmlAgilityPack.HtmlNode>(document.DocumentNode.SelectNodes("./*|./text()") ?? Enumerable.Empty<HtmlAgilityPack.HtmlNode>());
             while (nodes.Count > 0) {
                 var node = nodes.Dequeue();
                 var parentNode = node.ParentNode;
@@ -62,7 +62,7 @@ namespace DormeNix {
                     syntaxEditSearchRelevance.Text = dataGridViewSearchRelevance.Rows[e.RowIndex].Cells[1].Value.ToString();
                 }
                 // Column 0 opens the address held in column 2 with its default handler.
-                if (e.ColumnIndex == 0) {
+                if (e.ColumnIndex == 0 && e.RowIndex >= 0) {
                     ProcessStartInfo sInfo = new ProcessStartInfo(dataGridViewSearchRelevance.Rows[e.RowIndex].Cells[2].Value.ToString());
                     Process.Start(sInfo);
                 }
@@ -91,9 +91,9 @@ namespace DormeNix {
                 string ret = "";
                 string relevanceToRun = syntaxEditSearchRelevance.Text;
 
-                // Tabs and line breaks are removed so a statement spread over several lines runs
+                // Tabs and line breaks become spaces so a statement spread over several lines runs
                 // as one line.
-                relevanceToRun = Regex.Replace(relevanceToRun, @"\t|\r|\n", ""); // remove return chars etc
+                relevanceToRun = Regex.Replace(relevanceToRun, @"\t|\r|\n", " "); // replace return chars etc
 
                 string[] strArr = RunQNA(relevanceToRun);
                 // The first and last entries of the RunQNA result are not answers; the last holds

@@ -1163,6 +1163,7 @@ namespace DormeNix
             this.comboBoxTimeInterval.Visible = false;
             this.comboBoxTimeInterval.Width = 100;
             this.comboBoxTimeInterval.Items.AddRange(new object[] {
+            "seconds",
             "minutes",
             "hours",
             "days",

@@ -118,6 +118,9 @@ namespace DormeNix.Tests
                 filters.CurrentCell = filters.Rows[1].Cells[0];
                 r.Get<Button>("buttonClearSelected").PerformClick();
                 Assert.Equal(2, filters.Rows.Count);
+                r.Get<ComboBox>("comboBoxTimeInterval").Text = "seconds";
+                AddFilter(r, "Uptime", "<");
+                Assert.Equal("5*second", filters.Rows[2].Cells[2].Value);
                 r.Get<Button>("buttonClearAll").PerformClick();
                 Assert.Equal(0, filters.Rows.Count);
 
@@ -178,6 +181,9 @@ namespace DormeNix.Tests
                 Assert.Equal("1", rows.Text);
                 Assert.EndsWith(" ms", r.Get<TextBox>("textBoxEvaluationTime").Text);
                 Assert.Equal("Query completed locally", r.Status);
+                r.Get<TextBox>("syntaxEditBuilder").Text = "start types of\r\nservice \"spooler\"";
+                r.Get<ToolStripButton>("buttonExecuteLocal").PerformClick();
+                Assert.Equal("A: Manual\r\n", answer.Text);
 
                 r.Get<TextBox>("syntaxEditBuilder").Text = "start types of service \"nosuch\"";
                 r.Get<ToolStripButton>("buttonExecuteLocal").PerformClick();

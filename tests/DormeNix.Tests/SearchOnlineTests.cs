@@ -35,10 +35,15 @@ namespace DormeNix.Tests
                     grid.DrawToBitmap(picture, new Rectangle(0, 0, grid.Width, grid.Height));
                     Color salmon = Color.DarkSalmon;
                     Assert.Contains(Enumerable.Range(0, grid.Width).SelectMany(x => Enumerable.Range(0, grid.Height).Select(y => picture.GetPixel(x, y))), c => c.ToArgb() == salmon.ToArgb());
+                    // A Relevance column narrower than its text margins is still painted.
+                    grid.Columns[1].Width = 40;
+                    Assert.Equal(40, grid.Columns[1].Width);
+                    grid.DrawToBitmap(picture, new Rectangle(0, 0, grid.Width, grid.Height));
                 }
 
                 FormRunner.Raise(grid, "OnCellClick", new DataGridViewCellEventArgs(1, 1));
                 Assert.Equal("display names of services", r.Get<TextBox>("syntaxEditSearchRelevance").Text);
+                r.Get<TextBox>("syntaxEditSearchRelevance").Text = "display names of\r\nservices";
                 r.Get<ToolStripButton>("toolStripButtonSearchRelevanceExecuteLocal").PerformClick();
                 Assert.StartsWith("A: Windows Update\r\n", r.Get<TextBox>("syntaxEditSearchRelevanceAnswer").Text);
                 Assert.Equal("4", r.Get<ToolStripTextBox>("toolStripTextBoxSearchRelevanceRowsReturned").Text);
@@ -55,7 +60,7 @@ namespace DormeNix.Tests
         }
 
         [Fact]
-        public void EmptySearchAndNoHitAreReported()
+        public void EmptySearchNoHitAndEmptyRelevanceAreHandled()
         {
             string site = RootServer.Start();
             FormRunner.Run(r =>
@@ -72,6 +77,11 @@ namespace DormeNix.Tests
                 r.Get<Button>("buttonSearchRelevance").PerformClick();
                 Assert.Equal("Nothing found", r.Status);
                 Assert.Equal(0, r.Get<DataGridView>("dataGridViewSearchRelevance").Rows.Count);
+
+                search.Text = "draft";
+                r.Get<Button>("buttonSearchRelevance").PerformClick();
+                Assert.Equal("Completed online search", r.Status);
+                Assert.Equal("", r.Get<DataGridView>("dataGridViewSearchRelevance").Rows[0].Cells[1].Value);
             }, () => FormRunner.SaveSetting("SearchSite", site));
         }
     }
