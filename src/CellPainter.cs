@@ -69,7 +69,7 @@ namespace DormeNix
 
                     List<wordLocation> words = findText(wordToPaint, rows);
 
-                    SolidBrush yellow = new SolidBrush(background);
+                    SolidBrush highlightBrush = new SolidBrush(background);
 
                     // All rows are drawn first in the normal colour; the matches are then filled
                     // and redrawn on top.
@@ -89,12 +89,12 @@ namespace DormeNix
                         Size size = getSize(words[i].word);
 
                         Rectangle cr = new Rectangle(cellPosition.X + 3, cellPosition.Y, size.Width - 6, size.Height);
-                        g.FillRectangle(yellow, cr);
+                        g.FillRectangle(highlightBrush, cr);
 
                         TextRenderer.DrawText(g, words[i].word, f, cellPosition, foundText);
                     }
 
-                    yellow.Dispose();
+                    highlightBrush.Dispose();
 
                     // This stops the grid from painting its default text over the highlights.
                     e.Handled = true;

@@ -48,10 +48,10 @@ namespace DormeNix
                         // Lists non-performance Win32_ classes from root/cimv2 without their
                         // subclasses. This query can be slow, which is why a wait message is shown
                         // first.
-                        ManagementObjectSearcher myClass = new ManagementObjectSearcher(new ManagementScope("root/cimv2"), new WqlObjectQuery("select * from meta_class where __CLASS like \"Win32_%\" and not __CLASS like \"Win32_Perf%\""), options);
+                        ManagementObjectSearcher searcher = new ManagementObjectSearcher(new ManagementScope("root/cimv2"), new WqlObjectQuery("select * from meta_class where __CLASS like \"Win32_%\" and not __CLASS like \"Win32_Perf%\""), options);
                         treeViewProperty.BeginUpdate();
                         List<string> wmiClasses = new List<string>();
-                        foreach (ManagementClass mc in myClass.Get())
+                        foreach (ManagementClass mc in searcher.Get())
                         {
                             wmiClasses.Add(mc["__CLASS"].ToString());
                         }
@@ -64,9 +64,9 @@ namespace DormeNix
                         treeViewProperty.EndUpdate();
                         StatusMessage(treeViewProperty.Nodes.Count + " WMI classes found", "info");
                     }
-                    catch (ManagementException execptn)
+                    catch (ManagementException ex)
                     {
-                        StatusMessage(execptn.Message, "error");
+                        StatusMessage(ex.Message, "error");
                     }
                 }
                 else if (treeViewProperty.Nodes.Count == 0)// not wmi
@@ -539,21 +539,21 @@ namespace DormeNix
                     // The WMI form is "(property "a" of it, ...) of select objects "a, ... from
                     // class where ..." of <base>". The WQL text stays inside one quoted string,
                     // which is closed either after the class or after the last filter.
-                    string selectedProperites = "of select objects \"\r\n";
+                    string selectedProperties = "of select objects \"\r\n";
                     string wmi = "";
                     for (int i = 0; i < props.Count; i++)
                     {
                         classProperty = props[i];
-                        selectedProperites += ("\t " + props[i].ToLower());
+                        selectedProperties += ("\t " + props[i].ToLower());
                         selected += "\tproperty \"" + props[i].ToLower() + "\" of it";
 
                         if (i != props.Count - 1)
                         {
-                            selectedProperites += ", \r\n";
+                            selectedProperties += ", \r\n";
                             selected += ", \r\n";
                         }
                     }
-                    wmi = "(" + selected + ")\r\n" + selectedProperites + " \r\n\tfrom " + inspector + "\" ";
+                    wmi = "(" + selected + ")\r\n" + selectedProperties + " \r\n\tfrom " + inspector + "\" ";
                     string filter = "";
                     if (dataGridViewFilter.Rows.Count > 0)
                     {
@@ -583,7 +583,7 @@ namespace DormeNix
                                 filter += "\" ";
                             }
                         }
-                        wmi = "(" + selected + ")\r\n" + selectedProperites + " \r\n\tfrom " + inspector + " ";
+                        wmi = "(" + selected + ")\r\n" + selectedProperties + " \r\n\tfrom " + inspector + " ";
                     }
                     inspectorFull = wmi + filter + "\r\nof " + baseProperty;
                     syntaxEditBuilder.Text = inspectorFull;

@@ -849,14 +849,14 @@ namespace DormeNix
                 HtmlAgilityPack.HtmlDocument doc = web.Load(strURL);
                 // A null result means the page has no relevance blocks. HtmlAgilityPack returns
                 // null here rather than an empty collection.
-                HtmlNodeCollection aNode = doc.DocumentNode.SelectNodes("//div[@id='relevance']");
-                if (aNode == null)
+                HtmlNodeCollection relevanceNodes = doc.DocumentNode.SelectNodes("//div[@id='relevance']");
+                if (relevanceNodes == null)
                 {
                     StatusMessage("Nothing found", "warning");
                 }
                 else
                 {
-                    foreach (HtmlNode aRelevance in aNode)
+                    foreach (HtmlNode aRelevance in relevanceNodes)
                     {
                         // Each block is expected to contain the title link, the code div and the
                         // URL input. If any is missing, a NullReferenceException ends the whole
@@ -864,22 +864,22 @@ namespace DormeNix
                         // are kept.
                         string sTitle = aRelevance.SelectSingleNode(".//a[@style='color: Black;']").InnerHtml;
                         sTitle = WebUtility.HtmlDecode(sTitle);
-                        string sDescription = aRelevance.SelectSingleNode(".//div[@class='collapsedCode']/div[@class='relevanceDefault']").InnerHtml;
+                        string sRelevance = aRelevance.SelectSingleNode(".//div[@class='collapsedCode']/div[@class='relevanceDefault']").InnerHtml;
                         // Strip out any html tags like <b> or </b>
-                        sDescription = RemoveUnwantedTags(sDescription);
-                        sDescription = WebUtility.HtmlDecode(sDescription);
-                        sDescription = sDescription.Trim('\r', '\n', ' ');
+                        sRelevance = RemoveUnwantedTags(sRelevance);
+                        sRelevance = WebUtility.HtmlDecode(sRelevance);
+                        sRelevance = sRelevance.Trim('\r', '\n', ' ');
 
                         // The input holds a site-relative path, so the host is added in front to
                         // make it a full address.
                         string sURL = site + aRelevance.SelectSingleNode(".//input[@id='URL']").Attributes["value"].Value;
 
-                        dataGridViewSearchRelevance.Rows.Add(new object[] { sTitle, sDescription, sURL });
+                        dataGridViewSearchRelevance.Rows.Add(new object[] { sTitle, sRelevance, sURL });
                     }
 
                     textBoxRelevanceFound.Text = dataGridViewSearchRelevance.Rows.Count.ToString();
 
-                    // Results are sorted by their relevance text, not by the site's ranking order.
+                    // Results are sorted by their title, not by the site's ranking order.
                     dataGridViewSearchRelevance.Sort(dataGridViewSearchRelevance.Columns["Description"], ListSortDirection.Ascending);
 
                     StatusMessage("Completed online search", "info");

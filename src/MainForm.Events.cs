@@ -522,7 +522,7 @@ namespace DormeNix
             }
             else if (e.KeyCode == Keys.Q && e.Modifiers == Keys.Control && tabControlMain.SelectedTab.Name == "tabPageRelevance")
             {
-                CopyRelFromQuery();
+                CopyRelFromSource();
             }
         }
 
@@ -731,7 +731,7 @@ namespace DormeNix
             }
         }
 
-        private void CopyRelFromQuery()
+        private void CopyRelFromSource()
         {
             if (syntaxEditRelevanceSource.Text != "")
             {
@@ -745,7 +745,7 @@ namespace DormeNix
         }
         private void toolStripButtonCopyRelevance_Click(object sender, EventArgs e)
         {
-            CopyRelFromQuery();
+            CopyRelFromSource();
         }
 
         //Online control
@@ -905,7 +905,7 @@ namespace DormeNix
                     totalWaitTime = totalWaitTime + incstaticInterval;
                     incstaticInterval = incstaticInterval + staticIntervalIncrement;
                 }
-                labelPollInfo.Text = "Wait for " + staticInterval + " seconds before each poll\r\nIncrement the wait " + staticIntervalIncrement + " seconds each time\r\nDo this " + staticIteration + " times\r\nThe total poll time is " + GetReadableTimeSpan2(TimeSpan.FromSeconds(totalWaitTime));
+                labelPollInfo.Text = "Wait for " + staticInterval + " seconds before each poll\r\nIncrement the wait " + staticIntervalIncrement + " seconds each time\r\nDo this " + staticIteration + " times\r\nThe total poll time is " + GetReadableTimeSpanWithSeconds(TimeSpan.FromSeconds(totalWaitTime));
             }
             catch (Exception)
             {

@@ -25,10 +25,10 @@ namespace DormeNix
 				// One object is reused for every result, so fields not reassigned in a branch keep
 				// values from earlier results; in the merge branch the name, time and flags stay
 				// those of the group's first result.
-				var wrapper = new QueryResult { };
+				var record = new QueryResult { };
 				// Seeded with 99999 so the first result starts a new group, unless the first
 				// computerID is itself 99999.
-				var wrapperCurrent = new QueryResult { ComputerID = 99999 };
+				var currentRecord = new QueryResult { ComputerID = 99999 };
 
 				dynamic jsonResults = JsonConvert.DeserializeObject(data);
 				reportingAgents = jsonResults.reportingAgents;
@@ -45,11 +45,11 @@ namespace DormeNix
 				// remains even if the detail inserts later fail.
 				m_dbConnection.Open();
 				string sql = "update queryhistory set reported_agents = @reportedAgentsParam, total_results = @totalResultsParam where query_id = @queryIdParam";
-				SQLiteCommand commands = new SQLiteCommand(sql, m_dbConnection);
-				commands.Parameters.Add(new SQLiteParameter("@reportedAgentsParam", reportingAgents));
-				commands.Parameters.Add(new SQLiteParameter("@totalResultsParam", totalResults));
-				commands.Parameters.Add(new SQLiteParameter("@queryIdParam", queryId));
-				commands.ExecuteNonQuery();
+				SQLiteCommand command = new SQLiteCommand(sql, m_dbConnection);
+				command.Parameters.Add(new SQLiteParameter("@reportedAgentsParam", reportingAgents));
+				command.Parameters.Add(new SQLiteParameter("@totalResultsParam", totalResults));
+				command.Parameters.Add(new SQLiteParameter("@queryIdParam", queryId));
+				command.ExecuteNonQuery();
 				m_dbConnection.Close();
 
 				var results = jsonResults.results;
@@ -64,47 +64,47 @@ namespace DormeNix
 				{
 					if (toolStripButtonMultiple.Checked)
 					{
-						wrapper.ComputerID = results[i].computerID;
-						wrapper.ComputerName = results[i].computerName;
-						wrapper.Result = results[i].result;
+						record.ComputerID = results[i].computerID;
+						record.ComputerName = results[i].computerName;
+						record.Result = results[i].result;
 						// Whole minutes and seconds are shown, so 3,725,000 ms shows as 62m:05s.
 						TimeSpan ts = TimeSpan.FromMilliseconds(Convert.ToInt32(results[i].ResponseTime));
-						wrapper.ResponseTime = string.Format("{0:D2}m:{1:D2}s", (int)ts.TotalMinutes, ts.Seconds);
-						wrapper.IsFailure = results[i].isFailure;
-						wrapper.SubQueryID = results[i].subQueryID;
+						record.ResponseTime = string.Format("{0:D2}m:{1:D2}s", (int)ts.TotalMinutes, ts.Seconds);
+						record.IsFailure = results[i].isFailure;
+						record.SubQueryID = results[i].subQueryID;
 
 						if (toolStripButtonCount.Checked)
 						{
-							resultItems.Add(wrapper.Result.Truncate(maxChartLabel));
+							resultItems.Add(record.Result.Truncate(maxChartLabel));
 						}
 						else
 						{
 							var dataRow = ResultsDataTable.NewRow();
 
-							dataRow["ComputerID"] = wrapper.ComputerID;
-							dataRow["ComputerName"] = wrapper.ComputerName;
-							dataRow["Result"] = wrapper.Result;
-							dataRow["ResponseTime"] = wrapper.ResponseTime;
-							dataRow["IsFailure"] = wrapper.IsFailure;
-							dataRow["SubQueryID"] = wrapper.SubQueryID;
+							dataRow["ComputerID"] = record.ComputerID;
+							dataRow["ComputerName"] = record.ComputerName;
+							dataRow["Result"] = record.Result;
+							dataRow["ResponseTime"] = record.ResponseTime;
+							dataRow["IsFailure"] = record.IsFailure;
+							dataRow["SubQueryID"] = record.SubQueryID;
 							ResultsDataTable.Rows.Add(dataRow);
 						}
 
 					}
 					else
 					{
-						wrapper.ComputerID = results[i].computerID;
-						if (wrapper.ComputerID != wrapperCurrent.ComputerID)
+						record.ComputerID = results[i].computerID;
+						if (record.ComputerID != currentRecord.ComputerID)
 						{
-							wrapper.ComputerName = results[i].computerName;
-							wrapper.Result = results[i].result;
+							record.ComputerName = results[i].computerName;
+							record.Result = results[i].result;
 							TimeSpan ts = TimeSpan.FromMilliseconds(Convert.ToInt32(results[i].ResponseTime));
-							wrapper.ResponseTime = string.Format("{0:D2}m:{1:D2}s", (int)ts.TotalMinutes, ts.Seconds);
-							wrapper.IsFailure = results[i].isFailure;
-							wrapper.SubQueryID = results[i].subQueryID;
+							record.ResponseTime = string.Format("{0:D2}m:{1:D2}s", (int)ts.TotalMinutes, ts.Seconds);
+							record.IsFailure = results[i].isFailure;
+							record.SubQueryID = results[i].subQueryID;
 
 							duplicateResultsCount = 0;
-							wrapperCurrent.ComputerID = wrapper.ComputerID;
+							currentRecord.ComputerID = record.ComputerID;
 						}
 						else
 						{
@@ -115,7 +115,7 @@ namespace DormeNix
 							// plus "...".
 							if (duplicateResultsCount <= MaxResultsToConcat)
 							{
-								wrapper.Result = wrapper.Result + Environment.NewLine + results[i].result;
+								record.Result = record.Result + Environment.NewLine + results[i].result;
 							}
 							duplicateResultsCount++;
 
@@ -124,24 +124,24 @@ namespace DormeNix
 						// A group ends at the last item or when the next item's computerID
 						// differs, so merging assumes results for one computer arrive
 						// consecutively; scattered results for one computer yield several rows.
-						if (i == results.Count - 1 || wrapper.ComputerID != Convert.ToInt32(results[i + 1].computerID))
+						if (i == results.Count - 1 || record.ComputerID != Convert.ToInt32(results[i + 1].computerID))
 						{
 							if (toolStripButtonCount.Checked)
 							{
-								resultItems.Add(wrapper.Result.Truncate(maxChartLabel));
+								resultItems.Add(record.Result.Truncate(maxChartLabel));
 							}
 							else
 							{
 								var dataRow = ResultsDataTable.NewRow();
 
-								dataRow["ComputerID"] = wrapper.ComputerID;
-								dataRow["ComputerName"] = wrapper.ComputerName;
+								dataRow["ComputerID"] = record.ComputerID;
+								dataRow["ComputerName"] = record.ComputerName;
 								// The merged text gets a trailing "..." only when results were
 								// dropped.
-								dataRow["Result"] = duplicateResultsCount > (MaxResultsToConcat + 1) ? wrapper.Result + Environment.NewLine + "..." : wrapper.Result;
-								dataRow["ResponseTime"] = wrapper.ResponseTime;
-								dataRow["IsFailure"] = wrapper.IsFailure;
-								dataRow["SubQueryID"] = wrapper.SubQueryID;
+								dataRow["Result"] = duplicateResultsCount > (MaxResultsToConcat + 1) ? record.Result + Environment.NewLine + "..." : record.Result;
+								dataRow["ResponseTime"] = record.ResponseTime;
+								dataRow["IsFailure"] = record.IsFailure;
+								dataRow["SubQueryID"] = record.SubQueryID;
 								ResultsDataTable.Rows.Add(dataRow);
 							}
 						}
@@ -150,14 +150,14 @@ namespace DormeNix
 
 					//Save into SQLite
 					var sqlQueryHistoryDetail = "insert into queryhistorydetail (server, query_id, computer_id, computer_name, results, response_time, is_failure) " +
-													" values (@serverParam, " + queryId + ", " + wrapper.ComputerID.ToString() + ", @computerNameParam, @resultParam, @responseTimeParam, @isFailureParam)";
+													" values (@serverParam, " + queryId + ", " + record.ComputerID.ToString() + ", @computerNameParam, @resultParam, @responseTimeParam, @isFailureParam)";
 					var commandHistoryDetail = new SQLiteCommand(sqlQueryHistoryDetail, m_dbConnection);
 
 					SQLiteParameterCollection parameters = commandHistoryDetail.Parameters;
 					parameters.Add(new SQLiteParameter("@serverParam", comboBoxServer.Text ?? ""));
-					parameters.Add(new SQLiteParameter("@computerNameParam", wrapper.ComputerName ?? ""));
-					parameters.Add(new SQLiteParameter("@responseTimeParam", wrapper.ResponseTime ?? ""));
-					parameters.Add(new SQLiteParameter("@isFailureParam", wrapper.IsFailure ?? ""));
+					parameters.Add(new SQLiteParameter("@computerNameParam", record.ComputerName ?? ""));
+					parameters.Add(new SQLiteParameter("@responseTimeParam", record.ResponseTime ?? ""));
+					parameters.Add(new SQLiteParameter("@isFailureParam", record.IsFailure ?? ""));
 					parameters.Add(new SQLiteParameter("@resultParam", results[i].result));
 					commandHistoryDetail.ExecuteNonQuery();
 				}

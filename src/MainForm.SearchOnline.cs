@@ -53,7 +53,7 @@ namespace DormeNix {
         }
 
         private void toolStripButtonSearchRelevanceExecuteLocal_Click(object sender, EventArgs e) {
-            ExecuteLocalQNA2();
+            ExecuteLocalQNAFromSearch();
         }
 
         private void dataGridViewSearchRelevance_CellContentClick(object sender, DataGridViewCellEventArgs e) {
@@ -80,7 +80,7 @@ namespace DormeNix {
             }
         }
 
-        private void ExecuteLocalQNA2() {
+        private void ExecuteLocalQNAFromSearch() {
             toolStripTextBoxSearchRelevanceRowsReturned.Text = "";
             toolStripTextBoxSearchRelevanceEvalTime.Text = "";
             StatusMessage("Running query locally, please wait...", "info");
@@ -88,35 +88,35 @@ namespace DormeNix {
                 syntaxEditSearchRelevanceAnswer.Text = "";
                 // Repaints the cleared answer box before the run starts.
                 syntaxEditSearchRelevanceAnswer.Update();
-                string ret = "";
+                string result = "";
                 string relevanceToRun = syntaxEditSearchRelevance.Text;
 
                 // Tabs and line breaks become spaces so a statement spread over several lines runs
                 // as one line.
                 relevanceToRun = Regex.Replace(relevanceToRun, @"\t|\r|\n", " "); // replace return chars etc
 
-                string[] strArr = RunQNA(relevanceToRun);
+                string[] answer = RunQNA(relevanceToRun);
                 // The first and last entries of the RunQNA result are not answers; the last holds
                 // the evaluation time. Five entries give three answer rows, entries 1 to 3.
-                if (strArr.Length > 2) {
-                    for (int i = 1; i < strArr.Length - 1; i++) {
-                        ret += strArr[i] + "\r\n";
+                if (answer.Length > 2) {
+                    for (int i = 1; i < answer.Length - 1; i++) {
+                        result += answer[i] + "\r\n";
                     }
-                    syntaxEditSearchRelevanceAnswer.Text = ret;
+                    syntaxEditSearchRelevanceAnswer.Text = result;
                     // An answer that starts with "E:" is an evaluation error, so it is reported as
                     // an error instead of a row count.
-                    if (strArr[1].StartsWith("E:")) toolStripTextBoxSearchRelevanceRowsReturned.Text = "Error";
-                    else toolStripTextBoxSearchRelevanceRowsReturned.Text = (strArr.Length - 2).ToString();
+                    if (answer[1].StartsWith("E:")) toolStripTextBoxSearchRelevanceRowsReturned.Text = "Error";
+                    else toolStripTextBoxSearchRelevanceRowsReturned.Text = (answer.Length - 2).ToString();
                     // The first three characters of the last entry are a prefix and are cut off
                     // before the time is formatted.
-                    toolStripTextBoxSearchRelevanceEvalTime.Text = FormatEvalTime(strArr[strArr.Length - 1].Substring(3));
-                } else if (strArr.Length == 2) {
-                    if (strArr[1].StartsWith("E:")) {
+                    toolStripTextBoxSearchRelevanceEvalTime.Text = FormatEvalTime(answer[answer.Length - 1].Substring(3));
+                } else if (answer.Length == 2) {
+                    if (answer[1].StartsWith("E:")) {
                         toolStripTextBoxSearchRelevanceRowsReturned.Text = "Error";
-                        syntaxEditSearchRelevanceAnswer.Text += strArr[1];
+                        syntaxEditSearchRelevanceAnswer.Text += answer[1];
                     } else {
                         toolStripTextBoxSearchRelevanceRowsReturned.Text = "0";
-                        toolStripTextBoxSearchRelevanceEvalTime.Text = FormatEvalTime(strArr[strArr.Length - 1].Substring(3));
+                        toolStripTextBoxSearchRelevanceEvalTime.Text = FormatEvalTime(answer[answer.Length - 1].Substring(3));
                     }
                 }
 
@@ -126,11 +126,11 @@ namespace DormeNix {
         }
 
         private void toolStripButtonSearchRelevanceCopy_Click(object sender, EventArgs e) {
-            CopyRelFromBuilder2();
+            CopyRelFromSearch();
         }
 
 
-        private void CopyRelFromBuilder2() {
+        private void CopyRelFromSearch() {
             if (syntaxEditSearchRelevance.Text != "") {
                 syntaxEditQuery.Text = syntaxEditSearchRelevance.Text;
                 tabControlMain.SelectTab("tabPageQuery");

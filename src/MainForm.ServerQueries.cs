@@ -161,9 +161,9 @@ namespace DormeNix
                     StatusMessage("All targed agents have responded", "info");
                 }
             }
-            catch (Exception queryid1)
+            catch (Exception ex)
             {
-                StatusMessage("Error in Method GetResults(): " + queryid1.Message, "error");
+                StatusMessage("Error in Method GetResults(): " + ex.Message, "error");
             }
         }
 
@@ -287,9 +287,9 @@ namespace DormeNix
                     }
                 }
             }
-            catch (Exception Properties)
+            catch (Exception ex)
             {
-                StatusMessage("Error in Method GetProperties(): " + Properties.Message, "error");
+                StatusMessage("Error in Method GetProperties(): " + ex.Message, "error");
             }
         }
         
@@ -407,9 +407,9 @@ namespace DormeNix
                 // this call.
                 SaveSearch();
             }
-            catch (Exception computerResults1)
+            catch (Exception ex)
             {
-                StatusMessage("Error in Method GetComputers(): " + computerResults1.Message, "error");
+                StatusMessage("Error in Method GetComputers(): " + ex.Message, "error");
             }
         }
 
@@ -433,9 +433,9 @@ namespace DormeNix
                 // catch block reports.
                 syntaxEditQuery.Text = propertyDefinition[0];
             }
-            catch (Exception GetPropertyRelevance)
+            catch (Exception ex)
             {
-                StatusMessage("Error in Method GetPropertyRelevance(): " + GetPropertyRelevance.Message, "error");
+                StatusMessage("Error in Method GetPropertyRelevance(): " + ex.Message, "error");
             }
         }
         
@@ -452,14 +452,14 @@ namespace DormeNix
             try
             {
                 StatusMessage("Connecting to server, please wait...", "info");
-                string[] v = RunRelevance("version of datastore inspector as string");
-                Version v1 = new Version("9.5.2.44");
-                Version v2 = new Version(v[0].ToString());
-                int result = v2.CompareTo(v1);
+                string[] version = RunRelevance("version of datastore inspector as string");
+                Version minimumVersion = new Version("9.5.2.44");
+                Version serverVersion = new Version(version[0].ToString());
+                int result = serverVersion.CompareTo(minimumVersion);
                 if (result >= 0)
                 {
                     StatusMessage("Login successful", "success");
-                    toolStripStatusLabelVersionInfo.Text = "IBM ElteVia Version: " + v[0].ToString();
+                    toolStripStatusLabelVersionInfo.Text = "IBM ElteVia Version: " + version[0].ToString();
                     /// Save the login Settings
                     SaveLogin();
 
@@ -476,21 +476,21 @@ namespace DormeNix
                 }
                 else
                 {
-                    throw new Exception("ElteVia Query requires version 9.5.2.44 or greater. Connected version is " + v[0].ToString());
+                    throw new Exception("ElteVia Query requires version 9.5.2.44 or greater. Connected version is " + version[0].ToString());
                 }
                 return true;
             }
-            catch (Exception login)
+            catch (Exception ex)
             { 
                 // This message comes from Newtonsoft when the reply is not JSON, typically an HTML
                 // page.
-                if (login.Message.Contains("Unexpected character encountered while parsing value"))
+                if (ex.Message.Contains("Unexpected character encountered while parsing value"))
                 {
                     StatusMessage("Login error: You might have reached the ElteVia WebUI server rather than the ElteVia Root Server that provides the Query services. Check port number (e.g. 52311)?", "error");
                 }
                 else
                 {
-                    StatusMessage("Login error: " + login.Message, "error");
+                    StatusMessage("Login error: " + ex.Message, "error");
                 }
                 tabControlMain.SelectTab("tabPageConfigurations");
                 return false;
@@ -531,7 +531,7 @@ namespace DormeNix
             return s;
         }
 
-        public string GetReadableTimeSpan2(TimeSpan value)
+        public string GetReadableTimeSpanWithSeconds(TimeSpan value)
         {
             string s = "";
             // Same as GetReadableTimeSpan but also lists seconds. For example, 90 seconds gives "1
@@ -654,9 +654,9 @@ namespace DormeNix
                 // Disable the UI button
                 toolStripButtonGetResults.Enabled = false;
             }
-            catch (Exception clk)
+            catch (Exception ex)
             {
-                StatusMessage("Error in Method GetResults(): " + clk.Message, "error");
+                StatusMessage("Error in Method GetResults(): " + ex.Message, "error");
             }
         }
 

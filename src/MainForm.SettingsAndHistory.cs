@@ -149,13 +149,13 @@ namespace DormeNix
         {
             if (!checkBoxRememberCred.Checked) return;
 
-            string server1 = comboBoxServer.Text;
-            server1 = server1.Contains(", ") ? server1.Substring(0, server1.LastIndexOf(", ")) : server1;
+            string server = comboBoxServer.Text;
+            server = server.Contains(", ") ? server.Substring(0, server.LastIndexOf(", ")) : server;
 
             //save only if unique
             for (int i = 1; i <= CredToSave; i++)
             {
-                if (GetSettings("QueryTester", "Server" + i) != null) if (GetSettings("QueryTester", "Server" + i).ToLower() == server1.ToLower() && GetSettings("QueryTester", "Nama" + i).ToLower() == textBoxUsername.Text.ToLower())
+                if (GetSettings("QueryTester", "Server" + i) != null) if (GetSettings("QueryTester", "Server" + i).ToLower() == server.ToLower() && GetSettings("QueryTester", "Nama" + i).ToLower() == textBoxUsername.Text.ToLower())
                     {
                         SetSettings("QueryTester", "Nama" + i, textBoxUsername.Text);
                         SetSettings("QueryTester", "Laluan" + i, Encrypt(textBoxPassword.Text));
@@ -169,7 +169,7 @@ namespace DormeNix
             {
                 if (GetSettings("QueryTester", "Server" + i) == null)
                 {
-                    SetSettings("QueryTester", "Server" + i, server1);
+                    SetSettings("QueryTester", "Server" + i, server);
                     SetSettings("QueryTester", "Nama" + i, textBoxUsername.Text);
                     SetSettings("QueryTester", "Laluan" + i, Encrypt(textBoxPassword.Text));
                     SetSettings("QueryTester", "CurrentCred", i.ToString());
@@ -188,14 +188,14 @@ namespace DormeNix
                 ii++;
             }
 
-            SetSettings("QueryTester", "Server" + ii, server1);
+            SetSettings("QueryTester", "Server" + ii, server);
             SetSettings("QueryTester", "Nama" + ii, textBoxUsername.Text);
             SetSettings("QueryTester", "Laluan" + ii, Encrypt(textBoxPassword.Text));
             SetSettings("QueryTester", "CurrentCred", ii.ToString());
 
         }
 
-        public void SaveLastRepotTime()
+        public void SaveLastReportTime()
         {
             SetSettings("QueryTester", "ComputersOnline", textBoxOnline.Text);
             SetSettings("QueryTester", "ComputersObsolete", textBoxObsolete.Text);
@@ -233,7 +233,7 @@ namespace DormeNix
         {
             SetSettings("QueryTester", "Relevance", syntaxEditQuery.Text);
             SaveSearch();
-            SaveLastRepotTime();
+            SaveLastReportTime();
             SaveChartSettings();
             SavePoll();
             SaveCount();
@@ -298,7 +298,7 @@ namespace DormeNix
             try
             {
 
-                string analysisProperties = "unique values of (name of it & \"^\" & id of it as string & \"|\" & (name of it & \" (Global)\")) of bes properties whose (analysis flag of it = false and (default flag of it = true or reserved flag of it = true))";
+                string globalProperties = "unique values of (name of it & \"^\" & id of it as string & \"|\" & (name of it & \" (Global)\")) of bes properties whose (analysis flag of it = false and (default flag of it = true or reserved flag of it = true))";
                 string customProperties = "unique values of (name of it & \"^\" & id of it as string & \"|\" & (name of it & \" (Custom)\")) of bes properties whose (analysis flag of it = false and (custom flag of it = true))";
                 string analyses = "unique values of display names of sites of bes fixlets whose (analysis flag of it)";
                 string fixlets = "unique values of display names of sites of bes fixlets whose (fixlet flag of it)";
@@ -311,7 +311,7 @@ namespace DormeNix
                 {
                     case "Properties - Global":
 
-                        cmd = analysisProperties;
+                        cmd = globalProperties;
                         results = RunRelevance(cmd);
 
                         comboBoxFixlet.Items.Clear();

@@ -426,8 +426,8 @@ namespace DormeNix
 
                 firstRun = true;
 
-                string b = "";
-                string c = "";
+                string targetItems = "";
+                string target = "";
                 string tgts = "";
 
                 for (int z = 0; z < dataGridViewComputer.Rows.Count; z++)
@@ -437,19 +437,19 @@ namespace DormeNix
                     if (Convert.ToBoolean(chkbox.Value))
                     {
                         if (checkedListBoxProperty.SelectedIndex == 3)
-                            b = b + "\t\t\t<ComputerGroup>\r\n\t\t\t\t<Name>" + dataGridViewComputer.Rows[z].Cells[3].Value + "</Name><SiteName>" + dataGridViewComputer.Rows[z].Cells[5].Value + "</SiteName>\r\n\t\t\t</ComputerGroup>\r\n";
+                            targetItems = targetItems + "\t\t\t<ComputerGroup>\r\n\t\t\t\t<Name>" + dataGridViewComputer.Rows[z].Cells[3].Value + "</Name><SiteName>" + dataGridViewComputer.Rows[z].Cells[5].Value + "</SiteName>\r\n\t\t\t</ComputerGroup>\r\n";
                         else
-                            b = b + "\t\t\t<ComputerID>" + dataGridViewComputer.Rows[z].Cells[2].Value + "</ComputerID>\r\n";
+                            targetItems = targetItems + "\t\t\t<ComputerID>" + dataGridViewComputer.Rows[z].Cells[2].Value + "</ComputerID>\r\n";
                     }
                 }
 
                 if (checkedListBoxProperty.SelectedIndex == 3)
-                    c = "\t\t<Target>\r\n" + b + "\t\t</Target>\r\n";
+                    target = "\t\t<Target>\r\n" + targetItems + "\t\t</Target>\r\n";
                 else
-                    c = "\t\t<Target>\r\n" + b + "\t\t</Target>\r\n";
+                    target = "\t\t<Target>\r\n" + targetItems + "\t\t</Target>\r\n";
 
                 string url = comboBoxServer.Text.TrimEnd('/') + "/api/clientquery";
-                string xml = "<?xml version=\"1.0\" encoding=\"UTF-8\" ?>\r\n<BESAPI xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xsi:noNamespaceSchemaLocation=\"BESAPI.xsd\">\r\n\t<ClientQuery>\r\n\t\t<ApplicabilityRelevance>true</ApplicabilityRelevance>\r\n\t\t<QueryText>$query$</QueryText>\r\n" + c + "\t</ClientQuery>\r\n</BESAPI>\r\n";
+                string xml = "<?xml version=\"1.0\" encoding=\"UTF-8\" ?>\r\n<BESAPI xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xsi:noNamespaceSchemaLocation=\"BESAPI.xsd\">\r\n\t<ClientQuery>\r\n\t\t<ApplicabilityRelevance>true</ApplicabilityRelevance>\r\n\t\t<QueryText>$query$</QueryText>\r\n" + target + "\t</ClientQuery>\r\n</BESAPI>\r\n";
 
                 RestClientInterface myRest = new RestClientInterface(url);
                 myRest.Method = HttpVerb.POST;
@@ -467,9 +467,9 @@ namespace DormeNix
 
                 InsertHistory(comboBoxServer.Text, textBoxUsername.Text, Convert.ToInt32(queryId), syntaxEditQuery.Text, DateTime.Now.ToString("u"), 0, 0);
 
-                GetResultsDelegate poginya = new GetResultsDelegate(GetResults);
-                QueryThread squirrel = new QueryThread(this, poginya, this.queryId, gPollInterval, gPollIncrement, gPollIteration);
-                work = new Thread(new ThreadStart(squirrel.RunProcess));
+                GetResultsDelegate getResults = new GetResultsDelegate(GetResults);
+                QueryThread queryThread = new QueryThread(this, getResults, this.queryId, gPollInterval, gPollIncrement, gPollIteration);
+                work = new Thread(new ThreadStart(queryThread.RunProcess));
                 work.IsBackground = true;
                 work.Start();
 
