@@ -225,11 +225,11 @@ namespace DormeNix
                 // A creation method whose text contains "<type>" needs a parameter. For "Service
                 // <String>" the label becomes "Enter Service as String", and the box turns yellow
                 // until it is filled.
-                if ((comboBoxCreation.SelectedItem as ComboboxItem).Text.ToString().Contains("<"))
+                if ((comboBoxCreation.SelectedItem as ComboboxItem).Text.Contains("<"))
                 {
-                    string myRefParam = (comboBoxCreation.SelectedItem as ComboboxItem).Text.ToString();
+                    string myRefParam = (comboBoxCreation.SelectedItem as ComboboxItem).Text;
                     myRefParam = myRefParam.Substring(0, myRefParam.IndexOf(" <"));
-                    string myType = (comboBoxCreation.SelectedItem as ComboboxItem).Text.ToString();
+                    string myType = (comboBoxCreation.SelectedItem as ComboboxItem).Text;
                     // Takes the text between the first "<" and the first ">", so exactly one
                     // placeholder is assumed.
                     myType = myType.Substring(myType.IndexOf("<") + 1, myType.IndexOf(">") - myType.IndexOf("<") - 1);
@@ -477,7 +477,7 @@ namespace DormeNix
             try
             {
                 // True only when the selection is not a ComboboxItem, which includes null.
-                if (!(comboBoxCreation.SelectedItem is ComboboxItem) && comboBoxCreation.SelectedItem as ComboboxItem == null)
+                if (!(comboBoxCreation.SelectedItem is ComboboxItem))
                 {
                     StatusMessage("No insepctor or creation method selected", "warning");
                     return;
@@ -488,13 +488,13 @@ namespace DormeNix
                     return;
                 }
                 List<string> props = new List<string>();
-                string prop = (comboBoxCreation.SelectedItem as ComboboxItem).Text.ToString().ToLower();
-                string inspectorBase = (comboBoxCreation.SelectedItem as ComboboxItem).Text.ToString();
+                string prop = (comboBoxCreation.SelectedItem as ComboboxItem).Text.ToLower();
+                string inspectorBase = (comboBoxCreation.SelectedItem as ComboboxItem).Text;
                 string inspectorFull = "";
                 if (inspectorBase.Contains("<"))
                 {
                     inspectorBase = inspectorBase.Substring(0, inspectorBase.IndexOf(" <"));
-                    string type = (comboBoxCreation.SelectedItem as ComboboxItem).Text.ToString();
+                    string type = (comboBoxCreation.SelectedItem as ComboboxItem).Text;
                     type = type.Substring(type.IndexOf("<") + 1, type.IndexOf(">") - type.IndexOf("<") - 1);
                     switch (type)
                     {
@@ -534,7 +534,6 @@ namespace DormeNix
                     }
                     #endregion
                     string baseProperty = prop;
-                    string classProperty = "";
                     string selected = "";
                     // The WMI form is "(property "a" of it, ...) of select objects "a, ... from
                     // class where ..." of <base>". The WQL text stays inside one quoted string,
@@ -543,7 +542,6 @@ namespace DormeNix
                     string wmi = "";
                     for (int i = 0; i < props.Count; i++)
                     {
-                        classProperty = props[i];
                         selectedProperties += ("\t " + props[i].ToLower());
                         selected += "\tproperty \"" + props[i].ToLower() + "\" of it";
 

@@ -268,8 +268,6 @@ namespace DormeNix
         private void ProcessPropertyFilter(DragEventArgs e)
         {
             this.Refresh();
-
-            TreeNode nodeMoving = (TreeNode)e.Data.GetData("System.Windows.Forms.TreeNode");
         }
 
         private void dataGridViewFilter_DragDrop(object sender, DragEventArgs e)
@@ -331,10 +329,7 @@ namespace DormeNix
                 }
                 else if (labelDatatype.Text == "Date")
                 {
-                    string sTimeZone = dateTimePickerTime.Value.ToString("zzz");
-                    sTimeZone = sTimeZone.Replace(":", "");
-                    // Only the date goes into the Date filter. The time-zone string computed just
-                    // above is never used.
+                    // Only the date goes into the Date filter.
                     string sDate = dateTimePickerDate.Value.ToString("ddd, dd MMM yyyy");
                     dataGridViewFilter.Rows.Add(new object[] { sProperty, comboBoxFilterOperator.SelectedItem.ToString(), sDate, labelDatatype.Text });
                 }

@@ -25,7 +25,7 @@ namespace DormeNix
 				// One object is reused for every result, so fields not reassigned in a branch keep
 				// values from earlier results; in the merge branch the name, time and flags stay
 				// those of the group's first result.
-				var record = new QueryResult { };
+				var record = new QueryResult();
 				// Seeded with 99999 so the first result starts a new group, unless the first
 				// computerID is itself 99999.
 				var currentRecord = new QueryResult { ComputerID = 99999 };
@@ -34,12 +34,9 @@ namespace DormeNix
 				reportingAgents = jsonResults.reportingAgents;
 				totalResults = Convert.ToInt32(jsonResults.totalResults);
 
-				toolStripTextBoxReportingAgents.Text = reportingAgents.ToString();
-				// Re-parses the text just written and formats it with "." as the thousands
-				// separator, so 1234567 shows as 1.234.567.
-				toolStripTextBoxReportingAgents.Text = String.Format(CultureInfo.GetCultureInfo("id-ID"), "{0:#,##0}", double.Parse(toolStripTextBoxReportingAgents.Text));
-				toolStripTextBoxTotalResults.Text = totalResults.ToString();
-				toolStripTextBoxTotalResults.Text = String.Format(CultureInfo.GetCultureInfo("id-ID"), "{0:#,##0}", double.Parse(toolStripTextBoxTotalResults.Text));
+				// Formats with "." as the thousands separator, so 1234567 shows as 1.234.567.
+				toolStripTextBoxReportingAgents.Text = String.Format(CultureInfo.GetCultureInfo("id-ID"), "{0:#,##0}", reportingAgents);
+				toolStripTextBoxTotalResults.Text = String.Format(CultureInfo.GetCultureInfo("id-ID"), "{0:#,##0}", totalResults);
 
 				// The summary update is committed on its own, before the results are read, so it
 				// remains even if the detail inserts later fail.

@@ -84,7 +84,7 @@ namespace DormeNix
             // Credentials are passed as "user:password" and joined at the first colon, so a
             // username containing ":" would shift the split.
             string results = client.MakeRequest(textBoxUsername.Text + ":" + textBoxPassword.Text);
-            return JsonToArray(results.ToString());
+            return JsonToArray(results);
         }
 
         /// <summary>
@@ -136,7 +136,7 @@ namespace DormeNix
                 client.Method = HttpVerb.GET;
                 client.PostData = "";
                 string results = client.MakeRequest(textBoxUsername.Text + ":" + textBoxPassword.Text); 
-                JsonToTable(results.ToString());
+                JsonToTable(results);
                 toolStripButtonExecute.Enabled = true;
                 // The URL and formatted JSON are captured once, from the first poll that brings
                 // any rows. Earlier polls with no rows leave firstRun set so a later poll can fill
@@ -144,7 +144,7 @@ namespace DormeNix
                 if (firstRun && totalResults > 0)
                 {
                     syntaxEditResultsURL.Text = url;
-                    syntaxEditResultsJSON.Text = JObject.Parse(results.ToString()).ToString();
+                    syntaxEditResultsJSON.Text = JObject.Parse(results).ToString();
                     firstRun = false;
                 }
                 // Polling stops early once the reporting count equals the target count. The
@@ -454,12 +454,12 @@ namespace DormeNix
                 StatusMessage("Connecting to server, please wait...", "info");
                 string[] version = RunRelevance("version of datastore inspector as string");
                 Version minimumVersion = new Version("9.5.2.44");
-                Version serverVersion = new Version(version[0].ToString());
+                Version serverVersion = new Version(version[0]);
                 int result = serverVersion.CompareTo(minimumVersion);
                 if (result >= 0)
                 {
                     StatusMessage("Login successful", "success");
-                    toolStripStatusLabelVersionInfo.Text = "IBM ElteVia Version: " + version[0].ToString();
+                    toolStripStatusLabelVersionInfo.Text = "IBM ElteVia Version: " + version[0];
                     /// Save the login Settings
                     SaveLogin();
 
@@ -476,7 +476,7 @@ namespace DormeNix
                 }
                 else
                 {
-                    throw new Exception("ElteVia Query requires version 9.5.2.44 or greater. Connected version is " + version[0].ToString());
+                    throw new Exception("ElteVia Query requires version 9.5.2.44 or greater. Connected version is " + version[0]);
                 }
                 return true;
             }

@@ -582,7 +582,6 @@ namespace DormeNix
             {
                 m_dbConnection.Open();
                 string sql = "select query_id \"Query ID\", timestamp \"Time Stamp\", reported_agents \"Reported Agents\", total_results \"Total Results\", server \"Server\", user \"User\", relevance \"Relevance Statement\" from queryhistory order by timestamp desc";
-                SQLiteCommand command = new SQLiteCommand(sql, m_dbConnection);
 
                 using (var da = new SQLiteDataAdapter(sql, m_dbConnection))
                 {
@@ -637,7 +636,7 @@ namespace DormeNix
                     dataGridViewHistoryDetail.Columns[3].FillWeight = 10;
                     dataGridViewHistoryDetail.ColumnHeadersVisible = true;
                     dataGridViewHistoryDetail.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
-                    StatusMessage(string.Format(CultureInfo.GetCultureInfo("id-ID"), "{0:#,##0}", double.Parse(dataGridViewHistoryDetail.Rows.Count.ToString())) + " saved results found", "info");
+                    StatusMessage(string.Format(CultureInfo.GetCultureInfo("id-ID"), "{0:#,##0}", dataGridViewHistoryDetail.Rows.Count) + " saved results found", "info");
                 }
 
             }

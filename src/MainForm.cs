@@ -428,7 +428,6 @@ namespace DormeNix
 
                 string targetItems = "";
                 string target = "";
-                string tgts = "";
 
                 for (int z = 0; z < dataGridViewComputer.Rows.Count; z++)
                 {
@@ -443,10 +442,7 @@ namespace DormeNix
                     }
                 }
 
-                if (checkedListBoxProperty.SelectedIndex == 3)
-                    target = "\t\t<Target>\r\n" + targetItems + "\t\t</Target>\r\n";
-                else
-                    target = "\t\t<Target>\r\n" + targetItems + "\t\t</Target>\r\n";
+                target = "\t\t<Target>\r\n" + targetItems + "\t\t</Target>\r\n";
 
                 string url = comboBoxServer.Text.TrimEnd('/') + "/api/clientquery";
                 string xml = "<?xml version=\"1.0\" encoding=\"UTF-8\" ?>\r\n<BESAPI xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xsi:noNamespaceSchemaLocation=\"BESAPI.xsd\">\r\n\t<ClientQuery>\r\n\t\t<ApplicabilityRelevance>true</ApplicabilityRelevance>\r\n\t\t<QueryText>$query$</QueryText>\r\n" + target + "\t</ClientQuery>\r\n</BESAPI>\r\n";
@@ -456,11 +452,9 @@ namespace DormeNix
                 xml = xml.Replace("$query$", System.Security.SecurityElement.Escape(syntaxEditQuery.Text));
                 myRest.PostData = xml; 
 
-                string myRestResponse = myRest.MakeRequest(textBoxUsername.Text + ":" + textBoxPassword.Text);
-                string response = myRestResponse.ToString();
+                string response = myRest.MakeRequest(textBoxUsername.Text + ":" + textBoxPassword.Text);
 
-                toolStripTextBoxTargetAgents.Text = totalTargets.ToString();
-                toolStripTextBoxTargetAgents.Text = string.Format(System.Globalization.CultureInfo.GetCultureInfo("id-ID"), "{0:#,##0}", double.Parse(toolStripTextBoxTargetAgents.Text));
+                toolStripTextBoxTargetAgents.Text = string.Format(System.Globalization.CultureInfo.GetCultureInfo("id-ID"), "{0:#,##0}", totalTargets);
 
                 queryId = GetQueryID(response);
                 StatusMessage("Query ID: " + queryId, "running");
@@ -514,12 +508,11 @@ namespace DormeNix
         // used when adding new result
         private int FindRow(int id)
         {
-            int queryIdValue = id;
             int rowIndex = -1;
 
             foreach (DataGridViewRow row in dataGridViewResults.Rows)
             {
-                if (Convert.ToInt32(row.Cells[0].Value) == queryIdValue)
+                if (Convert.ToInt32(row.Cells[0].Value) == id)
                 {
                     rowIndex = row.Index;
                     break;
@@ -531,13 +524,11 @@ namespace DormeNix
         //used when updating existing result
         private int FindRow(int id, string value)
         {
-            int queryIdValue = id;
-            string resultValue = value;
             int rowIndex = -1;
 
             foreach (DataGridViewRow row in dataGridViewResults.Rows)
             {
-                if (Convert.ToInt32(row.Cells[0].Value) == queryIdValue && row.Cells[2].Value.ToString() == resultValue)
+                if (Convert.ToInt32(row.Cells[0].Value) == id && row.Cells[2].Value.ToString() == value)
                 {
                     rowIndex = row.Index;
                     break;
