@@ -763,7 +763,7 @@ namespace DormeNix
             else
             {
                 labelOnlineInfo.Text = "Please enter an integer in minutes where computers are considered online";
-                labelOnlineInfo.ForeColor = ColorTranslator.FromHtml("#D8000C");
+                labelOnlineInfo.ForeColor = ColorTranslator.FromHtml(RedColor);
                 // Resets to the default of 60 minutes.
                 textBoxOnline.Text = "60";
             }
@@ -782,7 +782,7 @@ namespace DormeNix
             else
             {
                 labelObsoleteInfo.Text = "Please enter an integer in minutes where computers are considered obsolete";
-                labelObsoleteInfo.ForeColor = ColorTranslator.FromHtml("#D8000C");
+                labelObsoleteInfo.ForeColor = ColorTranslator.FromHtml(RedColor);
                 // Resets to the default of 43200 minutes (30 days).
                 textBoxObsolete.Text = "43200";
             }

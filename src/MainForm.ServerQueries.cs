@@ -581,14 +581,14 @@ namespace DormeNix
             // other types don't stop it, so the callers reset it themselves.
             if (type.ToLower() == "info")
             {
-                toolStripStatusLabelMessage.ForeColor = ColorTranslator.FromHtml("#00529B");
+                toolStripStatusLabelMessage.ForeColor = ColorTranslator.FromHtml(BlueColor);
                 toolStripStatusLabelMessage.BackColor = ColorTranslator.FromHtml("#BDE5F8");
                 toolStripStatusLabelMessage.Image = Properties.Resources.info_16;
             }
             else
             if (type.ToLower() == "success")
             {
-                toolStripStatusLabelMessage.ForeColor = ColorTranslator.FromHtml("#4F8A10");
+                toolStripStatusLabelMessage.ForeColor = ColorTranslator.FromHtml(GreenColor);
                 toolStripStatusLabelMessage.BackColor = ColorTranslator.FromHtml("#DFF2BF");
                 toolStripStatusLabelMessage.Image = Properties.Resources.success_16;
             }
@@ -596,20 +596,20 @@ namespace DormeNix
             if (type.ToLower() == "warning")
             {
                 toolStripStatusLabelMessage.ForeColor = ColorTranslator.FromHtml("#9F6000");
-                toolStripStatusLabelMessage.BackColor = ColorTranslator.FromHtml("#FEEFB3");
+                toolStripStatusLabelMessage.BackColor = ColorTranslator.FromHtml(YellowColor);
                 toolStripStatusLabelMessage.Image = Properties.Resources.warning_16;
             }
             else
             if (type.ToLower() == "error")
             {
-                toolStripStatusLabelMessage.ForeColor = ColorTranslator.FromHtml("#D8000C");
+                toolStripStatusLabelMessage.ForeColor = ColorTranslator.FromHtml(RedColor);
                 toolStripStatusLabelMessage.BackColor = ColorTranslator.FromHtml("#FFBABA");
                 toolStripStatusLabelMessage.Image = Properties.Resources.error_16;
             }
             else
             if (type.ToLower() == "running")
             {
-                toolStripStatusLabelMessage.ForeColor = ColorTranslator.FromHtml("#00529B");
+                toolStripStatusLabelMessage.ForeColor = ColorTranslator.FromHtml(BlueColor);
                 toolStripStatusLabelMessage.BackColor = ColorTranslator.FromHtml("#BDE5F8");
                 toolStripStatusLabelMessage.Image = Properties.Resources.running;
                 toolStripProgressBarRunning.Style = ProgressBarStyle.Marquee;
@@ -623,7 +623,7 @@ namespace DormeNix
             }
             else
             {
-                toolStripStatusLabelMessage.ForeColor = ColorTranslator.FromHtml("#00529B");
+                toolStripStatusLabelMessage.ForeColor = ColorTranslator.FromHtml(BlueColor);
                 toolStripStatusLabelMessage.BackColor = ColorTranslator.FromHtml("#BDE5F8");
                 toolStripStatusLabelMessage.Image = Properties.Resources.info_16;
             }
