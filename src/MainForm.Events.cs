@@ -89,8 +89,9 @@ namespace DormeNix
         #region Code Indent
         /// <summary>
         /// Rewrites the query text with one token or group per line, indented by nesting depth.
-        /// pcount is the current depth. Every indented line starts with lb, plus one ib tab per
-        /// level. "and" and "or" lines leave out lb, so they sit one tab left of their operands.
+        /// pcount is the current depth. Every indented line starts with lineIndent, plus one
+        /// levelIndent tab per level. "and" and "or" lines leave out lineIndent, so they sit one tab
+        /// left of their operands.
         /// </summary>
         private void IndentRelevance()
         {
@@ -109,11 +110,11 @@ namespace DormeNix
             syntaxEditQuery.Text = "";
             int pcount = 0;
             string startspace = "";
-            string lb = "\t";
-            string ib = "\t";
-            // nn marks a line that has been started but not ended. The next structural token ends
-            // it with CRLF first.
-            bool nn = false;
+            string lineIndent = "\t";
+            string levelIndent = "\t";
+            // lineOpen marks a line that has been started but not ended. The next structural token
+            // ends it with CRLF first.
+            bool lineOpen = false;
             // init is true when the next plain word begins a fresh line and so needs indentation.
             bool init = true;
             bool ifFlag = false;
@@ -139,16 +140,16 @@ namespace DormeNix
                 {
                     // Ends any open line so that "(" always sits on its own line at the current
                     // depth.
-                    if (nn)
+                    if (lineOpen)
                         prevTokenValue += "\r\n";
                     startspace = "";
                     for (int i = 0; i < pcount; i++)
                     {
-                        startspace += ib;
+                        startspace += levelIndent;
                     }
-                    startspace = lb + startspace;
+                    startspace = lineIndent + startspace;
                     prevTokenValue = (prevTokenValue + startspace + token.Value + "\r\n");
-                    nn = false;
+                    lineOpen = false;
                     init = true;
                     skipParenDown = false;
                     // Content inside the parenthesis goes one level deeper.
@@ -180,16 +181,16 @@ namespace DormeNix
                         subIfFlag = false;
                     }
                     // ")" also gets its own line, printed at the depth after the step down.
-                    if (nn)
+                    if (lineOpen)
                         prevTokenValue += "\r\n";
                     startspace = "";
                     for (int i = 0; i < pcount; i++)
                     {
-                        startspace += ib;
+                        startspace += levelIndent;
                     }
-                    startspace = lb + startspace;
+                    startspace = lineIndent + startspace;
                     prevTokenValue = (prevTokenValue + startspace + token.Value + "\r\n");
-                    nn = false;
+                    lineOpen = false;
                     init = true;
                 }
                 else if (token.Kind.ToString() == "Word" && (token.Value.ToLower() == "then" || token.Value.ToLower() == "else"))
@@ -209,7 +210,7 @@ namespace DormeNix
                         subIfFlag = true;
                         skipParenDown = true;
                     }
-                    if (nn)
+                    if (lineOpen)
                         prevTokenValue += "\r\n";
                     // "then" and "else" are printed one level out from their branch contents. The
                     // depth is restored right after printing. It is clamped at 0 so the top level
@@ -219,38 +220,38 @@ namespace DormeNix
                     startspace = "";
                     for (int i = 0; i < pcount; i++)
                     {
-                        startspace += ib;
+                        startspace += levelIndent;
                     }
-                    startspace = lb + startspace;
+                    startspace = lineIndent + startspace;
 
                     prevTokenValue = (prevTokenValue + startspace + token.Value + "\r\n");
                     pcount = pcount + 1;
 
-                    nn = false;
+                    lineOpen = false;
                     init = true;
                 }
                 else if (token.Kind.ToString() == "Word" && (token.Value.ToLower() == "and" || token.Value.ToLower() == "or"))
                 {
-                    // The depth is not changed, and the line has no lb prefix. For example, at
-                    // depth 1 the operands get two tabs and "and" gets one.
-                    if (nn)
+                    // The depth is not changed, and the line has no lineIndent prefix. For example,
+                    // at depth 1 the operands get two tabs and "and" gets one.
+                    if (lineOpen)
                         prevTokenValue += "\r\n";
                     startspace = "";
                     for (int i = 0; i < pcount; i++)
                     {
-                        startspace += ib;
+                        startspace += levelIndent;
                     }
 
                     prevTokenValue = (prevTokenValue + startspace + token.Value + "\r\n");
 
-                    nn = false;
+                    lineOpen = false;
                     init = true;
                 }
                 else if (token.Kind.ToString() == "Word" && token.Value.ToLower() == "whose")
                 {
-                    // "whose" is indented like a line start but not ended. nn stays true, so the
-                    // following "(" starts a new line below it.
-                    if (nn)
+                    // "whose" is indented like a line start but not ended. lineOpen stays true, so
+                    // the following "(" starts a new line below it.
+                    if (lineOpen)
                         prevTokenValue += "\r\n";
                     // Unbalanced ")" can push pcount below zero. It is clamped before it is used
                     // for indentation.
@@ -258,12 +259,12 @@ namespace DormeNix
                     startspace = "";
                     for (int i = 0; i < pcount; i++)
                     {
-                        startspace += ib;
+                        startspace += levelIndent;
                     }
-                    startspace = lb + startspace;
+                    startspace = lineIndent + startspace;
 
                     prevTokenValue = (prevTokenValue + startspace + token.Value);
-                    nn = true;
+                    lineOpen = true;
                 }
                 else if (token.Kind.ToString() == "Word" && token.Value.ToLower() == "if")
                 {
@@ -273,13 +274,13 @@ namespace DormeNix
                     startspace = "";
                     for (int i = 0; i < pcount; i++)
                     {
-                        startspace += ib;
+                        startspace += levelIndent;
                     }
-                    startspace = lb + startspace;
+                    startspace = lineIndent + startspace;
 
                     prevTokenValue = (prevTokenValue + startspace + token.Value + "\r\n");
                     pcount++;
-                    nn = false;
+                    lineOpen = false;
                     ifFlag = false;
                     subIfFlag = false;
                 }
@@ -292,9 +293,9 @@ namespace DormeNix
                     {
                         for (int i = 0; i < pcount; i++)
                         {
-                            startspace += ib;
+                            startspace += levelIndent;
                         }
-                        startspace = lb + startspace;
+                        startspace = lineIndent + startspace;
                     }
 
                     // Consecutive Unknown tokens, such as the characters of a multi-character
@@ -306,7 +307,7 @@ namespace DormeNix
                     }
                     else prevTokenValue = prevTokenValue + startspace + token.Value + " ";
 
-                    nn = true;
+                    lineOpen = true;
                     init = false;
                     if (token.Kind.ToString() == "Unknown") prevToken = true; else prevToken = false;
                 }
