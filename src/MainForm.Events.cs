@@ -1037,9 +1037,9 @@ namespace DormeNix
         }
 
         /// <summary>
-        /// Counts values, not subkeys, under Software\ElteVia\&lt;subkey&gt;.
+        /// Counts the values under Software\ElteVia\&lt;subkey&gt;.
         /// </summary>
-        private int GetSubKeyCount(string subkey)
+        private int GetValueCount(string subkey)
         {
             RegistryKey userRoot = Registry.CurrentUser;
             RegistryKey configKey = userRoot.CreateSubKey(@"Software\ElteVia\" + subkey);
