@@ -427,7 +427,6 @@ namespace DormeNix
                 firstRun = true;
 
                 string targetItems = "";
-                string target = "";
 
                 for (int z = 0; z < dataGridViewComputer.Rows.Count; z++)
                 {
@@ -442,7 +441,7 @@ namespace DormeNix
                     }
                 }
 
-                target = "\t\t<Target>\r\n" + targetItems + "\t\t</Target>\r\n";
+                string target = "\t\t<Target>\r\n" + targetItems + "\t\t</Target>\r\n";
 
                 string url = comboBoxServer.Text.TrimEnd('/') + "/api/clientquery";
                 string xml = "<?xml version=\"1.0\" encoding=\"UTF-8\" ?>\r\n<BESAPI xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xsi:noNamespaceSchemaLocation=\"BESAPI.xsd\">\r\n\t<ClientQuery>\r\n\t\t<ApplicabilityRelevance>true</ApplicabilityRelevance>\r\n\t\t<QueryText>$query$</QueryText>\r\n" + target + "\t</ClientQuery>\r\n</BESAPI>\r\n";
